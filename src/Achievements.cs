@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class Achievements : MonoBehaviour 
+{
+	// True - Recieved, False - Not Recieved
+    public bool Appetizers;
+    public bool WhySoAngry;
+    public bool AnaWhat;
+    public bool LittleShopOfSnacksss;
+    public bool SuperSizeMe;
+    public bool Winning;
+    public bool UMadBro;
+    public bool Inconceivable;
+    public bool SorryTony;
+    public bool RedRobbing;
+    public bool EscapeIsFutile;
+    public bool Antivenom;
+    public bool SnacksssOnAPlane;
+
+	public void GotAchievement(string chieve)
+	{
+	}
+}

@@ -1,0 +1,34 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class EvadePredator : MonoBehaviour
+{
+	public Texture[] txTexture;
+
+	public EvadePredator()
+	{
+	}
+
+	/// <summary>
+	/// Names other than "Hunter" and "Hawk" still play the animation but keep the current texture.
+	/// </summary>
+	public virtual void ShowSign(string sName)
+	{
+		((Component)this).animation.Play();
+		switch (sName)
+		{
+		case "Hunter":
+		{
+			((Component)this).renderer.material.mainTexture = txTexture[0];
+			break;
+		}
+		case "Hawk":
+		{
+			((Component)this).renderer.material.mainTexture = txTexture[1];
+			break;
+		}
+		}
+	}
+}

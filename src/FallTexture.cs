@@ -1,0 +1,71 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class FallTexture : MonoBehaviour
+{
+	public GlobalScripts GlobalScripts;
+
+	public SnakeType ST;
+
+	public float fRotateAmount;
+
+	public FallTexture()
+	{
+	}
+
+	/// <summary>
+	/// This needs a "GameSettings" object in the scene. Skin types not listed here keep the
+	/// material's own texture.
+	/// </summary>
+	public virtual void Start()
+	{
+		ST = ((GameSettings)UnityEngine.GameObject.Find("GameSettings").GetComponent(typeof(GameSettings))).ST;
+		switch (ST)
+		{
+		case SnakeType.Snacksss:
+		{
+			((Component)this).renderer.material.mainTexture = this.GlobalScripts.SnakeSkins.txSnacksssFall;
+			break;
+		}
+		case SnakeType.DarkViper:
+		{
+			((Component)this).renderer.material.mainTexture = this.GlobalScripts.SnakeSkins.txDarkViperFall;
+			break;
+		}
+		case SnakeType.Dragulp:
+		{
+			((Component)this).renderer.material.mainTexture = this.GlobalScripts.SnakeSkins.txDragulpFall;
+			break;
+		}
+		case SnakeType.Neo:
+		{
+			((Component)this).renderer.material.mainTexture = this.GlobalScripts.SnakeSkins.txNeoFall;
+			break;
+		}
+		case SnakeType.Sparky:
+		{
+			((Component)this).renderer.material.mainTexture = this.GlobalScripts.SnakeSkins.txSparkyFall;
+			break;
+		}
+		}
+	}
+
+	public virtual void FixedUpdate()
+	{
+		// The rotation is applied once per physics step, so fRotateAmount is in degrees per fixed
+		// tick. Its sign follows the player's facing.
+		if (!this.GlobalScripts.UIController.GAMEPAUSED && ((Component)this).renderer.enabled)
+		{
+			if (this.GlobalScripts.PlayerMovement.bRight)
+			{
+				((Component)this).transform.Rotate(fRotateAmount, 0, 0);
+			}
+			if (!this.GlobalScripts.PlayerMovement.bRight)
+			{
+				((Component)this).transform.Rotate(-fRotateAmount, 0, 0);
+			}
+		}
+	}
+}

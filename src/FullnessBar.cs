@@ -1,0 +1,40 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class FullnessBar : MonoBehaviour
+{
+	public GlobalScripts GlobalScripts;
+
+	public float fEatAmount;
+
+	public float fFullAmount;
+
+	public Transform trArrow;
+
+	public Transform trFullnessPosition;
+
+	public FullnessBar()
+	{
+	}
+
+	public virtual void Eat(int fillAmount)
+	{
+		fEatAmount += fillAmount;
+		// Game over fires once the total reaches fFullAmount. The bar is still rescaled afterward.
+		if (!(fEatAmount < fFullAmount))
+		{
+			this.GlobalScripts.UIController.GameOver("You Are Full");
+			this.GlobalScripts.Achievements.GotAchievement("LittleShopOfSnacksss");
+		}
+		// For example, 25 eaten of 100 gives an x scale of 0.25. Values past full scale above 1.
+		float fVector = fEatAmount / fFullAmount;
+		Vector3 scale;
+		Vector3 localScale = transform.localScale;
+		float fFillAmount;
+		localScale.x = fFillAmount = fVector;
+		transform.localScale = scale = localScale;
+		trArrow.position = trFullnessPosition.position;
+	}
+}

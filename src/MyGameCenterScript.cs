@@ -1,0 +1,10 @@
+/// <summary>
+/// Present as a component with no behaviour yet.
+/// </summary>
+public class MyGameCenterScript : UnityEngine.MonoBehaviour
+{
+	
+	public void Start ()
+	{
+	}
+}

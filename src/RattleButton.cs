@@ -1,0 +1,14 @@
+using System;
+using Boo.Lang;
+using UnityEngine;
+[Serializable]
+public class RattleButton : MonoBehaviour
+{
+	/// <summary>
+	/// Update is empty, so this component does nothing each frame.
+	/// </summary>
+	public virtual void Update()
+	{
+	}
+	
+}
