@@ -19,5 +19,8 @@ public class Achievements : MonoBehaviour
 
 	public void GotAchievement(string chieve)
 	{
+		System.Reflection.FieldInfo fiAchievement = GetType().GetField(chieve);
+		if(fiAchievement != null)
+			fiAchievement.SetValue(this, true);
 	}
 }

@@ -8,7 +8,7 @@ public class Button : MonoBehaviour
 	
 	public GlobalScripts GlobalScripts;
 	
-	public TipButton TipButton;				// the don't show tips button
+	public ac TipButton;				// the don't show tips button
 	public DontShowTipsToggle DontShowTips;		// the don't show tips renderer on the button
 	public BuyScreen BuyScreen;				//BuyScreen includes Buy and BUyConfirmation buttons
 	
@@ -197,6 +197,11 @@ public class Button : MonoBehaviour
 			
 			case ButtonType.SkipTip:
 			GlobalScripts.Tips.SkipTip();
+			break;
+			
+			case ButtonType.DontShowTip:
+			DontShowTips.DontShowTips();
+			TipButton.TipButton();
 			break;
 			
 			

@@ -16,7 +16,7 @@ public class ColorLerp : MonoBehaviour
 	{
 		// timer grows to 1 over 1/fSpeed seconds, then the next colour becomes the target and
 		// wraps to index 0.
-		timer += Time.deltaTime*fSpeed;
+		timer += UnityEngine.Time.deltaTime*fSpeed;
 		// Lerping from the current colour with a rising timer eases in faster than linear.
 		renderer.material.color = Color.Lerp(renderer.material.color,cColors[index], timer);
 		if(timer >=1)

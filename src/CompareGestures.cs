@@ -33,9 +33,9 @@ public class CompareGestures : MonoBehaviour {
 	/// </summary>
 	public void Compare(Gesture gesture)
 	{
-		// Gestures are only matched while hyper state is off; otherwise the flags keep their last
-		// values.
-		if(GS.PlayerMovement.HS == HyperState.off)
+		// Gestures are only matched while hyper mode is on, where DrawDots records them; otherwise
+		// the flags keep their last values.
+		if(GS.PlayerMovement.HS == HyperState.on)
 		{
 			// ------------------ Circle ------------------------
 			// FarthestDistance

@@ -141,13 +141,14 @@ public class DrawDots : MonoBehaviour{
 		for(int i = 0; i < goDots.Length; i++){
 			if(goDots[i] != null){
 				float angle = 0;
-				if(goDots[i+1] != null){
+				bool bNext = i+1 < goDots.Length && goDots[i+1] != null;
+				if(bNext){
 					angle = goDots[i].fAngle - goDots[i+1].fAngle;
 					
 					if(goDots[i+1].fAngle == 0)
 						angle = 0;
 				}
-				if(goDots[i+1] == null){
+				if(!bNext && i >= 2){
 					angle = goDots[i-2].fAngle - goDots[i-1].fAngle;
 				}
 				
@@ -165,10 +166,10 @@ public class DrawDots : MonoBehaviour{
 		// for one dot counts it twice.
 		if(angle >= iSharp){
 			gesture.Sharps = gesture.Sharps + 1;
-			return ActionType.SharpTurn;
+			return ActionType.sharp;
 		}
 		else if(angle < iSharp)
-			return ActionType.Curve;
+			return ActionType.curve;
 		else
 			return ActionType.none;
 	}

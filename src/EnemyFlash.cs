@@ -8,7 +8,7 @@ public class EnemyFlash : MonoBehaviour {
 	/// object.
 	/// </summary>
 	public void PauseGame(){
-			Time.timeScale = 0;
+			UnityEngine.Time.timeScale = 0;
 	}
 	
 	public void TurnOff(){

@@ -169,7 +169,7 @@ public class EnemyMovement : MonoBehaviour{
 			}
 			
 			if(bLerpFormation){
-				fStartTimer += Time.deltaTime;
+				fStartTimer += UnityEngine.Time.deltaTime;
 				
 				// Each formation member waits fStartOffset times its start index before moving,
 				// which staggers the group.

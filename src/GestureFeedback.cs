@@ -58,7 +58,7 @@ public class GestureFeedback : MonoBehaviour
 		{
 			// The fade-in reaches 0.8 alpha in 0.5 s. Mathf.Lerp clamps, so a timer past 1 holds
 			// at 0.8.
-			timer += Time.deltaTime * 2;
+			timer += UnityEngine.Time.deltaTime * 2;
 			float fLerp = Mathf.Lerp(0, 0.8f, timer);
 			Color scolor;
 			Color objectColor = ((Component)this).renderer.material.color;
@@ -73,7 +73,7 @@ public class GestureFeedback : MonoBehaviour
 		if (!bFlash)
 		{
 			// The fade-out runs at a quarter of the fade-in speed, about 2 s from full to clear.
-			timer -= Time.deltaTime / 2;
+			timer -= UnityEngine.Time.deltaTime / 2;
 			float fLerp = Mathf.Lerp(0, 0.8f, timer);
 			Color scolor;
 			Color objectColor = ((Component)this).renderer.material.color;

@@ -147,7 +147,7 @@ public class Hunter : MonoBehaviour {
 		if (GlobalScripts.UIController.GAMEPAUSED == false && bCanAttack == true) {
 
 			if (bWait == false) {
-				fTimer += Time.deltaTime;
+				fTimer += UnityEngine.Time.deltaTime;
 				// When the attack stage times out without a shot, the cycle restarts at stage 0
 				// with the original color.
 				if (fTimer >= fMoveTime) {
@@ -177,7 +177,7 @@ public class Hunter : MonoBehaviour {
 			}
 
 			if (bWait == true) {
-				fWaitTimer += Time.deltaTime;
+				fWaitTimer += UnityEngine.Time.deltaTime;
 				if (fWaitTimer >= fWaitTime) {
 					bWait = false;
 					fWaitTimer = 0;

@@ -64,7 +64,7 @@ public class HunterTexture : MonoBehaviour {
 	/// </summary>
 	public void Update() {
 		if (GlobalScripts.Hunter.bWait == false && bStartFlash == true) {
-			fFlashTimer += Time.deltaTime;
+			fFlashTimer += UnityEngine.Time.deltaTime;
 			if (fFlashTimer >= 0.1f) {
 				fFlashTimer = 0;
 				FlashTexture();

@@ -50,7 +50,7 @@ public class HyperModeUI : MonoBehaviour {
 	/// </summary>
 	public void Update() {
 		if (bShow == true) {
-			fTimer += Time.deltaTime;
+			fTimer += UnityEngine.Time.deltaTime;
 			if (fTimer >= 1.5f) {
 				Hide();
 				fTimer = 0;

@@ -19,7 +19,7 @@ public class LogoAnimate : MonoBehaviour {
 	
 		if (bAnimate == true) {
 			transform.Rotate(fRotateAmount, 0, 0);
-			fTimer += Time.deltaTime;
+			fTimer += UnityEngine.Time.deltaTime;
 			if (fTimer > 0.05f) {
 				fRotateAmount *= -1;
 				fTimer = 0;

@@ -21,7 +21,7 @@ public class MultiplierBar : MonoBehaviour
 			if (GS.UIController.GAMEPAUSED == false) {
 		
 				if (GS.UIController.iMultiplier > 1) {
-					fMultiplierTimer -= Time.deltaTime;		
+					fMultiplierTimer -= UnityEngine.Time.deltaTime;		
 					// For example, 1.5 s left of 3 s gives a width of 0.5; fMultiplierTime must be
 					// nonzero.
 					float percentageTimeLeft = fMultiplierTimer / fMultiplierTime;
@@ -42,7 +42,7 @@ public class MultiplierBar : MonoBehaviour
 			// drain.
 			if (bAnimateWhenPaused == true) {
 				if (GS.UIController.iMultiplier > 1) {
-					fMultiplierTimer -= Time.deltaTime;
+					fMultiplierTimer -= UnityEngine.Time.deltaTime;
 					float percentageTimeLeft = fMultiplierTimer / fMultiplierTime;
 					transform.localScale = new Vector3 (percentageTimeLeft, transform.localScale.y, transform.localScale.z);
 				

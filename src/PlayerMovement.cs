@@ -245,7 +245,7 @@ public class PlayerMovement : MonoBehaviour
 				bFalling = true;
 				bAttack = false;
 				GetComponent<PlayerAnimation>().SwitchTexture(AnimState.fall);
-				Time.timeScale = 1;
+				UnityEngine.Time.timeScale = 1;
 				break;
 			}
 			case HyperState.on:
@@ -253,7 +253,7 @@ public class PlayerMovement : MonoBehaviour
 				GS.MatrixModeFX.ModeOn();
 				cMatrixCamera.enabled = true;
 				// For example, 0.25 runs the game at a quarter speed.
-				Time.timeScale = fHyperTimeSpeed;
+				UnityEngine.Time.timeScale = fHyperTimeSpeed;
 				break;
 			}
 			case HyperState.line:
@@ -268,7 +268,7 @@ public class PlayerMovement : MonoBehaviour
 				bAttack = true;
 				bTouchingGround = false;
 				bLockedOn = false;
-				Time.timeScale = 1;
+				UnityEngine.Time.timeScale = 1;
 				break;
 			}
 		}
@@ -319,7 +319,7 @@ public class PlayerMovement : MonoBehaviour
 			if (HS != HyperState.line && bAttack)
 			{
 				// Counts scaled time, so slow motion also lengthens the attack.
-				fAttackTimer += Time.deltaTime;
+				fAttackTimer += UnityEngine.Time.deltaTime;
 				if (fAttackTimer >= fAttackTime)
 				{
 					AttackOff();
@@ -350,7 +350,7 @@ public class PlayerMovement : MonoBehaviour
 			}
 			if (bAirCombo)
 			{
-				fAirComboTimer += Time.deltaTime;
+				fAirComboTimer += UnityEngine.Time.deltaTime;
 				// The combo ends after 0.5 seconds unless another attack is running.
 				if (fAirComboTimer >= 0.5f && !bAttack && !bGroundAttack)
 				{

@@ -45,7 +45,7 @@ public class SnakeSelectionTurn : MonoBehaviour
 	public virtual void FixedUpdate ()
 	{
 		if(bMove){
-			fTimer += Time.deltaTime;
+			fTimer += UnityEngine.Time.deltaTime;
 			
 			if(fTimer >= 1){
 				fTimer = 0;

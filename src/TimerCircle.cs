@@ -16,7 +16,7 @@ public class TimerCircle : MonoBehaviour
 		// Set fTime and fTotalTime together to start a countdown; fTotalTime must not be zero.
 		if (fTime > 0)
 		{
-      		fTime -= Time.deltaTime;		// Counting Down Like a Timer
+      		fTime -= UnityEngine.Time.deltaTime;		// Counting Down Like a Timer
 			// fPercentage falls from 1 to 0 as fTime runs out, e.g. 3 of 6 seconds left gives 0.5.
 			fPercentage = fTime/fTotalTime;		// Percentage of damage dealt
 			offset = fHealthCircleCap * fPercentage;	// Moving the Circle forward

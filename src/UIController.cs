@@ -195,9 +195,7 @@ public class UIController : MonoBehaviour {
 			{
 				print ("eaten 35");
 				print ("end of game");
-				// This passes "You Are Full!" with an exclamation mark, which does not equal the
-				// "You Are Full" that GameOver compares against.
-				GameOver("You Are Full!");
+				GameOver("You Are Full");
 				iLevel ++;
 			}
 		}
@@ -208,7 +206,7 @@ public class UIController : MonoBehaviour {
 	/// Hands the lost multiplier to a falling display, resets to 1, and hides the counter for one
 	/// second.
 	/// </summary>
-	IEnumerator RemoveMultiplier()
+	public IEnumerator RemoveMultiplier()
 	{
 		Instantiate(trMultiplierDown, trMultiplierDown.position, trMultiplierDown.rotation);
 		

@@ -133,7 +133,7 @@ public class gesture : MonoBehaviour
 			print(gestureRecognizer.newTemplateArr);
 			gestureTemplates.TemplateNames.Push(gestureRecognizer.stringToEdit);
 			gestureRecognizer.recordDone = 0;
-			gestureRecognizer.newTemplateArr.Clear();
+			gestureRecognizer.newTemplateArr = new UnityScript.Lang.Array();
 			print(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("TEMPLATE: ", gestureRecognizer.stringToEdit), "\n STATUS: SAVED"));
 		}
 		if (GUI.Button(new Rect(160, 50, 50, 20), "Cancel"))
