@@ -71,6 +71,13 @@ public static partial class Scenes
 		movement.fRockSpeed = 0.2f;
 		movement.cMatrixCamera = matrixCamera.GetComponent<Camera>();
 		movement.trRock = rock.transform;
+		GameObject smoke = Prefab("Smoke");
+		Add<Renderer>(smoke);
+		TextureAnimate puff = Add<TextureAnimate>(smoke);
+		puff.iTextureAmount = 4;
+		puff.fInterval = 0.05f;
+		puff.bDestroyAfterAnimation = true;
+		movement.trPlayerSmoke = smoke.transform;
 		PlayerAnimation look = Add<PlayerAnimation>(player);
 		look.goIdleTexture = SnakeTexture(player, "Idle", true);
 		look.goSpinTexture = SnakeTexture(player, "Spin", false);
@@ -176,6 +183,7 @@ public static partial class Scenes
 		Add<Renderer>(background);
 		Add<MenuBackground>(background);
 		Add<DestroyWhenPaused>(Obj("PausedNotice"));
+		Script<PrefabsInProgress>("PrefabInProgress").bDestroyOnLoad = true;
 
 		EnemySpawner groundSpawner = Spawner("GroundSpawner", -8, -2.5f, true);
 		groundSpawner.trEnemy = Enemy(EnemyType.Rabbit);

@@ -97,7 +97,7 @@ public static partial class Scenes
 	}
 
 	/// <summary>
-	/// Fills what the inspector would: a null field of a game type gets the scene's instance of it,
+	/// Fills what the inspector would: a null field of a game type gets the scene's one instance of it,
 	/// a missing art, sound, text or placeholder object gets a blank part of its own.
 	/// </summary>
 	static void Link()
@@ -113,7 +113,8 @@ public static partial class Scenes
 				Type t = f.FieldType;
 				if (typeof(MonoBehaviour).IsAssignableFrom(t))
 				{
-					if (!prefab) f.SetValue(c, parts.FirstOrDefault(p => t.IsInstanceOfType(p) && !prefabs.Contains(p.transform.root.gameObject)));
+					Component[] found = parts.Where(p => t.IsInstanceOfType(p) && !prefabs.Contains(p.transform.root.gameObject)).ToArray();
+					if (!prefab && found.Length == 1) f.SetValue(c, found[0]);
 				}
 				else if (t == typeof(Texture)) f.SetValue(c, new Texture(f.Name));
 				else if (t == typeof(Texture[])) f.SetValue(c, Enumerable.Range(0, 15).Select(i => new Texture(f.Name + i)).ToArray());
@@ -163,6 +164,19 @@ public static partial class Scenes
 		Button(ButtonType.ExitGame, 6, -3);
 		Button(ButtonType.Test, -6, -3);
 		Script<LogoAnimate>("Logo", 0, 3).fRotateAmount = 2;
+		Script<MenuController>("MenuController");
+		RotateObject sun = Script<RotateObject>("Sun", 6, 4);
+		sun.Ax = Axis.Z;
+		sun.bRotate = true;
+		sun.fZSpeed = 1;
+		ColorLerp title = Script<ColorLerp>("Title", 0, 2);
+		Add<Renderer>(title.gameObject);
+		title.cColors = new[] { Color.white, Color.red };
+		title.fSpeed = 1;
+		MaterialTexture background = Script<MaterialTexture>("Background");
+		Add<Renderer>(background.gameObject);
+		background.bChangeColor = true;
+		background.cColorChange = new Color(0.5f, 0.8f, 1);
 		Script<MyGameCenterScript>("GameCenter");
 		Script<MyStoreKitListener>("StoreKitListener");
 		Link();
@@ -240,6 +254,7 @@ public static partial class Scenes
 		Menu();
 		Button(ButtonType.Back, -6, 4);
 		Script<CreditsTouch>("CreditsTouch");
+		Script<MyGUIButton>("GUIButton");
 		GameObject recorder = Obj("GestureRecorder");
 		Add<gesture>(recorder);
 		Add<gestureRecognizer>(recorder);

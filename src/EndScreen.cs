@@ -23,6 +23,7 @@ public class EndScreen : MonoBehaviour{
 		
 		if(UIController != null){
 			RetryButton.UIController = goUIController;
+			GlobalScripts.UIController = UIController;
 			UIController.DisplayScores();
 			
 			if(UIController.sEndCondition == "You Are Full"){

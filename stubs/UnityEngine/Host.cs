@@ -98,6 +98,7 @@ namespace UnityEngine
 			time += Time.deltaTime;
 			RunStarts();
 			Broadcast("Update");
+			RunStarts();
 			RunCoroutines();
 			RunInvokes();
 			Broadcast("OnGUI");
