@@ -140,9 +140,11 @@ namespace UnityEngine
 				if (!mb.started && Runs(mb)) { mb.started = true; Call(mb, "Start"); }
 		}
 
+		/// <summary>Sends the message to every running script; the updates only reach scripts that have started.</summary>
 		static void Broadcast(string message, params object[] args)
 		{
-			foreach (MonoBehaviour mb in Behaviours()) if (Runs(mb)) Call(mb, message, args);
+			bool update = args.Length == 0;
+			foreach (MonoBehaviour mb in Behaviours()) if (Runs(mb) && (mb.started || !update)) Call(mb, message, args);
 		}
 
 		/// <summary>Calls a message on one script, private ones too; a message that returns IEnumerator runs as a coroutine.</summary>
