@@ -85,6 +85,7 @@ public class gesture : MonoBehaviour
 			fGreatestDistance = 0;
 			v2MousePosition_down = Input.mousePosition;
 			gestureRecognizer.bMatch = false;
+			pointArr.Clear();
 		}
 		// Every frame while held, this adds one point and starts one more follow coroutine.
 		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(mouseDown, 1))
