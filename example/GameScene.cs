@@ -214,7 +214,7 @@ public static partial class Scenes
 		Add<TextMesh>(Obj("Time", 6, 4));
 		Add<Time>(GameObject.Find("Time")).tmTimeText = GameObject.Find("Time").GetComponent<TextMesh>();
 		Add<Renderer>(Obj("TimerCircle"));
-		Add<TimerCircle>(GameObject.Find("TimerCircle")).fHealthCircleCap = 1;
+		Add<TimerCircle>(GameObject.Find("TimerCircle")).fHealthCircleCap = 0.8f;
 		Link();
 	}
 

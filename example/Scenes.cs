@@ -133,6 +133,7 @@ public static partial class Scenes
 	static GameObject Blank(GameObject parent, string name, bool active)
 	{
 		GameObject go = Host.Child(parent, name);
+		go.transform.position = parent.transform.position;
 		go.AddComponent<Renderer>();
 		go.AddComponent<Animation>();
 		if (name.StartsWith("tm")) go.AddComponent<TextMesh>();
