@@ -254,7 +254,7 @@ public static partial class Scenes
 		Add<Collider>(go).isTrigger = true;
 		Enemy enemy = Add<Enemy>(go);
 		enemy.ET = type;
-		enemy.cSickColor = new Color(0.4f, 0.8f, 0.2f);
+		enemy.cSickColor = new Color(0.4f, 0.8f, 0.2f, 1);
 		GameObject flash = Host.Child(go, "EnemyFlash");
 		Add<EnemyFlash>(flash);
 		enemy.trEnemyFlash = flash.transform;

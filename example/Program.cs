@@ -14,7 +14,7 @@ public static class Program
 		Debug.echo = false;
 		Scenes.Start();
 		Say("scene " + Application.loadedLevel + ": splash");
-		Play.Tap(new Vector3(480, 320));
+		Play.Tap(new Vector3(480, 320, 0));
 		Host.Frame();
 		Say("tap -> scene " + Application.loadedLevel + " (0_StartScene), music playing: " + Scenes.Find<Sound>("Sound").Music0.isPlaying);
 

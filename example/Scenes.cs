@@ -177,7 +177,7 @@ public static partial class Scenes
 		MaterialTexture background = Script<MaterialTexture>("Background");
 		Add<Renderer>(background.gameObject);
 		background.bChangeColor = true;
-		background.cColorChange = new Color(0.5f, 0.8f, 1);
+		background.cColorChange = new Color(0.5f, 0.8f, 1, 1);
 		Script<MyGameCenterScript>("GameCenter");
 		Script<MyStoreKitListener>("StoreKitListener");
 		Link();

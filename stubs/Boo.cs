@@ -30,8 +30,6 @@ namespace UnityScript.Lang
 	/// <summary>UnityScript's growable Array of any values.</summary>
 	public class Array : ArrayList
 	{
-		public Array() { }
-		public Array(ICollection values) : base(values) { }
 		public int length { get { return Count; } }
 		public void Push(object value) { Add(value); }
 		public override string ToString() { return string.Join(",", ToArray()); }

@@ -42,7 +42,8 @@ public class EffectsTests
 		Assert.Equal(0, Game.Count("Smoke(Clone)"));
 
 		Game.Snake.bFlash = true;
-		GameObject flash = (GameObject)Object.Instantiate(Game.UI.trMultiplierFlash.gameObject);
+		Transform prefab = Game.UI.trMultiplierFlash;
+		GameObject flash = ((Transform)Object.Instantiate(prefab, prefab.position, prefab.rotation)).gameObject;
 		flash.GetComponent<MultiplierFlash>().PlayerMovement = Game.Snake;
 		Host.Send(flash.transform, "TurnOff");
 		Host.Send(Game.Spawn(EnemyType.GreyBird).trEnemyFlash, "PauseGame");
@@ -68,7 +69,8 @@ public class EffectsTests
 		sign.HideTexture();
 		Assert.False(sign.renderer.enabled);
 		Assert.Equal(sign.v3HidePos, sign.transform.position);
-		GameObject runAway = (GameObject)Object.Instantiate(Game.GS.Hunter.trHunterRunAway.gameObject);
+		Transform prefab = Game.GS.Hunter.trHunterRunAway;
+		GameObject runAway = ((Transform)Object.Instantiate(prefab, prefab.position, prefab.rotation)).gameObject;
 		Host.Send(runAway.transform, "Destroy");
 		Host.Frame();
 		Assert.True(runAway == null);

@@ -69,7 +69,7 @@ public class GameTests
 		Assert.Equal(400, Strength(-1000, 0), 2);
 		Assert.Equal(-200, snake.rigidbody.velocity.x, 2);
 		Assert.Equal(1000, Strength(0, 2000), 2);
-		Assert.Equal(400, snake.rigidbody.velocity.magnitude, 2);
+		Assert.Equal(400, Vector3.Distance(snake.rigidbody.velocity, new Vector3(0, 0, 0)), 2);
 		Assert.Equal(-1, Strength(100, 100));
 	}
 

@@ -21,9 +21,9 @@ public class GestureTests
 
 	static void RightClick()
 	{
-		Input.SetMouse(new Vector3(10, 10), false, true);
+		Input.SetMouse(new Vector3(10, 10, 0), false, true);
 		Host.Frame();
-		Input.SetMouse(new Vector3(10, 10), false);
+		Input.SetMouse(new Vector3(10, 10, 0), false);
 		Host.Frame();
 	}
 
@@ -38,7 +38,7 @@ public class GestureTests
 		Assert.True(Game.GS.MatrixModeFX.Fisheye.enabled && Game.GS.MatrixModeFX.ColorCorrectionCurves.enabled);
 		Assert.True(snake.cMatrixCamera.enabled);
 
-		Play.Drag(Circle(new Vector3(0, 1.5f), 1.2f, 32));
+		Play.Drag(Circle(new Vector3(0, 1.5f, 0), 1.2f, 32));
 		DrawDots dots = Scenes.Find<DrawDots>("DrawDots");
 		Assert.InRange(dots.index, 8, dots.iDotLimit - 1);
 		Assert.True(Game.GS.CompareGestures.bGesture);
@@ -48,7 +48,7 @@ public class GestureTests
 
 		Game.Begin();
 		RightClick();
-		Play.Drag(ZigZag(new Vector3(-6, 0), 5, 3.25f));
+		Play.Drag(ZigZag(new Vector3(-6, 0, 0), 5, 3.25f));
 		Assert.Equal(20, Scenes.Find<DrawDots>("DrawDots").index);
 		Assert.True(Game.GS.GestureFeedback.reRattleButton.enabled);
 		Assert.True(Game.Sound.Rattle.isPlaying);
@@ -72,17 +72,17 @@ public class GestureTests
 			Play.Drag(stroke);
 			return new Gesture { FarthestDistance = dots.gesture.FarthestDistance, bAllCurves = dots.gesture.bAllCurves, Sharps = dots.gesture.Sharps, bStartAndEndTouch = dots.gesture.bStartAndEndTouch };
 		}
-		Gesture circle = Rate(Circle(new Vector3(0, 1.5f), 1.2f, 32));
+		Gesture circle = Rate(Circle(new Vector3(0, 1.5f, 0), 1.2f, 32));
 		Assert.Equal(2.4f, circle.FarthestDistance, 1);
 		Assert.True(circle.bStartAndEndTouch && circle.bAllCurves);
 		Assert.Equal(0, circle.Sharps);
 
-		Gesture vee = Rate(ZigZag(new Vector3(-2, 1), 2, 2));
+		Gesture vee = Rate(ZigZag(new Vector3(-2, 1, 0), 2, 2));
 		Assert.False(vee.bStartAndEndTouch || vee.bAllCurves);
 		Assert.Equal(1, vee.Sharps);
 		Assert.Equal(2.83f, vee.FarthestDistance, 1);
 
-		Gesture dash = Rate(new Vector3(0, 1), new Vector3(0.3f, 1), new Vector3(0.6f, 1));
+		Gesture dash = Rate(new Vector3(0, 1, 0), new Vector3(0.3f, 1, 0), new Vector3(0.6f, 1, 0));
 		Assert.Equal(1, dots.index);
 		Assert.Equal(0, dash.Sharps);
 		Assert.Equal(ActionType.curve, dots.atDots[0]);
@@ -131,9 +131,9 @@ public class GestureTests
 			Input.SetMouse(screen.Last(), false);
 			Host.Frame();
 		}
-		void Tap(float x, float y) { Input.SetMouse(new Vector3(x, y), true); Host.Frame(); Input.SetMouse(new Vector3(x, y), false); Host.Frame(); }
+		void Tap(float x, float y) { Input.SetMouse(new Vector3(x, y, 0), true); Host.Frame(); Input.SetMouse(new Vector3(x, y, 0), false); Host.Frame(); }
 
-		Draw(Stroke(new Vector3(200, 150), 80));
+		Draw(Stroke(new Vector3(200, 150, 0), 80));
 		Assert.False(recognizer.bMatch);
 		Assert.Equal(1, recognizer.recordDone);
 		GUILayout.typed = "circle";
@@ -142,11 +142,11 @@ public class GestureTests
 		Assert.Equal("circle", templates.TemplateNames[0]);
 		Assert.Equal(recognizer.iPoints, ((UnityScript.Lang.Array)templates.Templates[0]).length);
 
-		Draw(Stroke(new Vector3(750, 200), 150));
+		Draw(Stroke(new Vector3(750, 200, 0), 150));
 		Assert.True(recognizer.bMatch);
 		Assert.Equal(0, recognizer.recordDone);
 
-		Draw(Enumerable.Range(0, 30).Select(i => new Vector3(100 + i * 10, 100 + i * 5)).ToArray());
+		Draw(Enumerable.Range(0, 30).Select(i => new Vector3(100 + i * 10, 100 + i * 5, 0)).ToArray());
 		Assert.False(recognizer.bMatch);
 		Assert.Equal(1, recognizer.recordDone);
 		Tap(535, 360);

@@ -93,7 +93,7 @@ public class MenuTests
 	public void SettingsOutliveScenesAndLinkToEach()
 	{
 		Scenes.Start();
-		Play.Tap(new Vector3(10, 10));
+		Play.Tap(new Vector3(10, 10, 0));
 		GameSettings settings = Scenes.Find<GameSettings>("GameSettings");
 		Host.Frame();
 		Play.Click(Scenes.Find("PlayButton"));

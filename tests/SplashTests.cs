@@ -9,7 +9,7 @@ public class SplashTests
 		Scenes.Start();
 		Host.Seconds(1);
 		Assert.Equal(0, Application.loadedLevel);
-		Play.Tap(new Vector3(100, 100));
+		Play.Tap(new Vector3(100, 100, 0));
 		Assert.Equal(1, Application.loadedLevel);
 
 		Scenes.Start();
