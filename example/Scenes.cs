@@ -125,7 +125,7 @@ public static partial class Scenes
 					GameObject go = Blank(c.gameObject, f.Name, true);
 					f.SetValue(c, go.GetComponent(t) ?? go.AddComponent(t));
 				}
-				else if (t.IsClass && t.IsSerializable && t.Namespace == null) f.SetValue(c, Activator.CreateInstance(t));
+				else if (t.IsClass && t.IsDefined(typeof(SerializableAttribute), false) && t.Namespace == null) f.SetValue(c, Activator.CreateInstance(t));
 			}
 		}
 	}

@@ -143,6 +143,10 @@ public class EffectsTests
 		menus.SwitchMenu(1);
 		Assert.True(menus.goMenu1.activeSelf && !menus.goMenu3.activeSelf && menus.goMenuCamera.activeSelf);
 
+		Scenes.Start(2);
+		Host.Frames(3);
+		Assert.True(Turned(Scenes.Find("WaitingCircle").transform) && Turned(Scenes.Find("PurchasedLight").transform));
+
 		Game.Begin();
 		MenuBackground shade = Game.GS.MenuBackground;
 		Assert.Equal(0, shade.renderer.material.color.a);

@@ -160,5 +160,16 @@ public class GameTests
 		Host.Frames(2);
 		Assert.Equal(10, globals.iEnemiesInLevel);
 		Assert.Equal(1, Game.Count("HyperBird(Clone)"));
+
+		int Sick(int level)
+		{
+			Game.UI.iLevel = level;
+			Enemy[] birds = Enumerable.Range(0, 150).Select(i => Game.Spawn(EnemyType.RedBird)).ToArray();
+			Host.Frame();
+			foreach (Enemy bird in birds) Object.Destroy(bird.gameObject);
+			return birds.Count(b => b.bSick && b.fSpeed == 0.05f);
+		}
+		Assert.Equal(0, Sick(3));
+		Assert.InRange(Sick(4), 1, 20);
 	}
 }

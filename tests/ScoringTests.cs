@@ -114,6 +114,7 @@ public class ScoringTests
 		UIController ui = Game.UI;
 		for (int i = 0; i < 20 && !ui.GAMEPAUSED; i++) Game.Eat(i % 2 == 0 ? EnemyType.Rabbit : EnemyType.GreyBird);
 		Assert.True(ui.GAMEPAUSED);
+		Assert.Equal(Game.GS.FullnessBar.fFullAmount, Game.GS.FullnessBar.fEatAmount);
 		Assert.Equal("You Are Full", ui.sEndCondition);
 		Assert.Equal(ui.iScore, ui.iEndScore);
 		Host.Send(ui.goGoodJobText.GetComponent<DeathScreen>(), "EndGame");
