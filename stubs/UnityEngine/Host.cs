@@ -92,20 +92,26 @@ namespace UnityEngine
 				fixedAccumulator -= FixedStep;
 				Time.deltaTime = FixedStep;
 				RunStarts();
-				Broadcast("FixedUpdate");
+				Broadcast("FixedUpdate", true);
 			}
 			Time.deltaTime = FrameTime * Time.timeScale;
 			time += Time.deltaTime;
 			RunStarts();
-			Broadcast("Update");
+			Broadcast("Update", true);
 			RunStarts();
 			RunCoroutines();
 			RunInvokes();
-			Broadcast("OnGUI");
-			foreach (Object o in toDestroy.ToList()) DestroyNow(o);
-			toDestroy.Clear();
+			Broadcast("OnGUI", true);
+			FlushDestroys();
 			ProcessLoad();
 			Input.EndFrame();
+		}
+
+		/// <summary>Destroys what was marked this frame; a load's own OnLevelWasLoaded destroys go with it.</summary>
+		static void FlushDestroys()
+		{
+			foreach (Object o in toDestroy.ToList()) DestroyNow(o);
+			toDestroy.Clear();
 		}
 
 		internal static void Register(GameObject go) { live.Add(go); }
@@ -141,9 +147,8 @@ namespace UnityEngine
 		}
 
 		/// <summary>Sends the message to every running script; the updates only reach scripts that have started.</summary>
-		static void Broadcast(string message, params object[] args)
+		static void Broadcast(string message, bool update, params object[] args)
 		{
-			bool update = args.Length == 0;
 			foreach (MonoBehaviour mb in Behaviours()) if (Runs(mb) && (mb.started || !update)) Call(mb, message, args);
 		}
 
@@ -266,7 +271,8 @@ namespace UnityEngine
 			try { scenes[level].build(); }
 			finally { loading = false; }
 			foreach (GameObject go in Live()) WakeTree(go);
-			Broadcast("OnLevelWasLoaded", level);
+			Broadcast("OnLevelWasLoaded", false, level);
+			FlushDestroys();
 		}
 
 		/// <summary>Copies the object with its children and components; references inside the copy point into the copy.</summary>
