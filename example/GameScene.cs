@@ -211,10 +211,11 @@ public static partial class Scenes
 		GameObject bounds = Obj("OutOfBounds", 0, 8);
 		Add<Collider>(bounds).isTrigger = true;
 		Add<OutOfBounds>(bounds).goArrow = arrow;
-		Add<TextMesh>(Obj("Time", 6, 4));
-		Add<Time>(GameObject.Find("Time")).tmTimeText = GameObject.Find("Time").GetComponent<TextMesh>();
-		Add<Renderer>(Obj("TimerCircle"));
-		Add<TimerCircle>(GameObject.Find("TimerCircle")).fHealthCircleCap = 0.8f;
+		GameObject clock = Obj("Time", 6, 4);
+		Add<Time>(clock).tmTimeText = Add<TextMesh>(clock);
+		GameObject circle = Obj("TimerCircle");
+		Add<Renderer>(circle);
+		Add<TimerCircle>(circle).fHealthCircleCap = 0.8f;
 		Link();
 	}
 

@@ -61,8 +61,9 @@ public static partial class Scenes
 
 	static void Camera()
 	{
-		Add<Camera>(Obj("Main Camera", 0, 0, -10, "MainCamera"));
-		Add<Vignetting>(GameObject.Find("Main Camera"));
+		GameObject camera = Obj("Main Camera", 0, 0, -10, "MainCamera");
+		Add<Camera>(camera);
+		Add<Vignetting>(camera);
 	}
 
 	static MyButtonType Button(ButtonType type, float x, float y)
@@ -221,11 +222,12 @@ public static partial class Scenes
 			texture.iTextureAmount = 14;
 			texture.fInterval = 0.075f;
 		}
-		Add<Renderer>(Obj("SnakePreview", 0, 2));
-		Add<SnakePreview>(GameObject.Find("SnakePreview"));
-		Add<Renderer>(Obj("PurchasedLight"));
-		selection.rePurchasedLight = GameObject.Find("PurchasedLight").renderer;
-		Add<PurchasedLight>(GameObject.Find("PurchasedLight")).fRotateAmount = 1;
+		GameObject preview = Obj("SnakePreview", 0, 2);
+		Add<Renderer>(preview);
+		Add<SnakePreview>(preview);
+		GameObject light = Obj("PurchasedLight");
+		selection.rePurchasedLight = Add<Renderer>(light);
+		Add<PurchasedLight>(light).fRotateAmount = 1;
 		Script<MyPlayerPrefs>("MyPlayerPrefs");
 		Link();
 	}
