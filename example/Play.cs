@@ -1,5 +1,6 @@
 // What the engine does for the game beside running its scripts: the player's input through the
 // stand-in's Input, and the contacts physics would report. The scene's scripts do the rest.
+using System.Linq;
 using UnityEngine;
 
 public static class Play
@@ -8,14 +9,7 @@ public static class Play
 	public static Vector3 Screen(Vector3 world) { return UnityEngine.Camera.main.WorldToScreenPoint(world); }
 
 	/// <summary>A mouse click (press, then release a frame later) on the object's position.</summary>
-	public static void Click(GameObject target)
-	{
-		Vector3 at = Screen(target.transform.position);
-		Input.SetMouse(at, true);
-		Host.Frame();
-		Input.SetMouse(at, false);
-		Host.Frame();
-	}
+	public static void Click(GameObject target) { DragScreen(Screen(target.transform.position)); }
 
 	/// <summary>A tap: one frame touching, then released.</summary>
 	public static void Tap(Vector3 screen)
@@ -27,14 +21,17 @@ public static class Play
 	}
 
 	/// <summary>A left-button mouse drag through the given world points, one frame a point, then release.</summary>
-	public static void Drag(params Vector3[] world)
+	public static void Drag(params Vector3[] world) { DragScreen(world.Select(Screen).ToArray()); }
+
+	/// <summary>A left-button mouse drag through the given screen points, one frame a point, then release; one point is a click.</summary>
+	public static void DragScreen(params Vector3[] screen)
 	{
-		foreach (Vector3 p in world)
+		foreach (Vector3 p in screen)
 		{
-			Input.SetMouse(Screen(p), true);
+			Input.SetMouse(p, true);
 			Host.Frame();
 		}
-		Input.SetMouse(Screen(world[world.Length - 1]), false);
+		Input.SetMouse(screen[screen.Length - 1], false);
 		Host.Frame();
 	}
 

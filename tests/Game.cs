@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 
 /// <summary>The game scene as a player meets it: tips skipped, the snake on the ground.</summary>
@@ -39,13 +40,8 @@ static class Game
 	public static void Swipe(float dx, float dy)
 	{
 		Vector3 from = Play.Screen(Snake.transform.position);
-		Input.SetMouse(from, true);
-		Host.Frame();
-		Input.SetMouse(from + new Vector3(dx, dy, 0), true);
-		Host.Frame();
-		Input.SetMouse(from + new Vector3(dx, dy, 0), false);
-		Host.Frame();
+		Play.DragScreen(from, from + new Vector3(dx, dy, 0));
 	}
 
-	public static int Count(string name) { int n = 0; foreach (GameObject g in Host.Live()) if (g.name == name) n++; return n; }
+	public static int Count(string name) { return Host.Live().Count(g => g.name == name); }
 }

@@ -125,31 +125,24 @@ public class GestureTests
 		gestureRecognizer recognizer = Scenes.Find<gestureRecognizer>("GestureRecorder");
 		gestureTemplates templates = recognizer.gestureTemplates;
 		Vector3[] Stroke(Vector3 centre, float radius) { return Circle(centre, radius, 40, 0.95f); }
-		void Draw(Vector3[] screen)
-		{
-			foreach (Vector3 p in screen) { Input.SetMouse(p, true); Host.Frame(); }
-			Input.SetMouse(screen.Last(), false);
-			Host.Frame();
-		}
-		void Tap(float x, float y) { Input.SetMouse(new Vector3(x, y, 0), true); Host.Frame(); Input.SetMouse(new Vector3(x, y, 0), false); Host.Frame(); }
 
-		Draw(Stroke(new Vector3(200, 150, 0), 80));
+		Play.DragScreen(Stroke(new Vector3(200, 150, 0), 80));
 		Assert.False(recognizer.bMatch);
 		Assert.Equal(1, recognizer.recordDone);
 		GUILayout.typed = "circle";
-		Tap(475, 360);
+		Play.DragScreen(new Vector3(475, 360, 0));
 		Assert.Equal(0, recognizer.recordDone);
 		Assert.Equal("circle", templates.TemplateNames[0]);
 		Assert.Equal(recognizer.iPoints, ((UnityScript.Lang.Array)templates.Templates[0]).length);
 
-		Draw(Stroke(new Vector3(750, 200, 0), 150));
+		Play.DragScreen(Stroke(new Vector3(750, 200, 0), 150));
 		Assert.True(recognizer.bMatch);
 		Assert.Equal(0, recognizer.recordDone);
 
-		Draw(Enumerable.Range(0, 30).Select(i => new Vector3(100 + i * 10, 100 + i * 5, 0)).ToArray());
+		Play.DragScreen(Enumerable.Range(0, 30).Select(i => new Vector3(100 + i * 10, 100 + i * 5, 0)).ToArray());
 		Assert.False(recognizer.bMatch);
 		Assert.Equal(1, recognizer.recordDone);
-		Tap(535, 360);
+		Play.DragScreen(new Vector3(535, 360, 0));
 		Assert.Equal(0, recognizer.recordDone);
 		Assert.Equal(1, templates.Templates.length);
 	}

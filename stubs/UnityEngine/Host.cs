@@ -80,7 +80,7 @@ namespace UnityEngine
 		/// <summary>Sends a message to every script of the object, as a physics contact or an animation event would.</summary>
 		public static void Send(Component target, string message, object value = null) { target.gameObject.SendMessage(message, value); }
 
-		public static IEnumerable<GameObject> Live() { return live.Where(g => !g.destroyed).ToList(); }
+		public static IEnumerable<GameObject> Live() { return live.ToList(); }
 
 		public static void Frame()
 		{

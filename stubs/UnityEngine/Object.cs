@@ -103,20 +103,19 @@ namespace UnityEngine
 
 	public class Component : Object
 	{
-		internal GameObject owner;
-		public GameObject gameObject { get { return owner; } internal set { owner = value; } }
-		internal override bool Alive { get { return !destroyed && owner != null && !owner.destroyed; } }
-		public override string name { get { return owner.name; } set { owner.name = value; } }
-		public Transform transform { get { return owner.transform; } }
-		public string tag { get { return owner.tag; } set { owner.tag = value; } }
-		public Renderer renderer { get { return owner.renderer; } }
-		public Animation animation { get { return owner.animation; } }
-		public Rigidbody rigidbody { get { return owner.GetComponent<Rigidbody>(); } }
-		public Collider collider { get { return owner.GetComponent<Collider>(); } }
-		public bool active { get { return owner.active; } set { owner.active = value; } }
-		public Component GetComponent(Type type) { return owner.GetComponent(type); }
-		public T GetComponent<T>() where T : Component { return owner.GetComponent<T>(); }
-		public Component GetComponent(string type) { return owner.GetComponent(type); }
+		public GameObject gameObject { get; internal set; }
+		internal override bool Alive { get { return !destroyed && gameObject != null && !gameObject.destroyed; } }
+		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
+		public Transform transform { get { return gameObject.transform; } }
+		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+		public Renderer renderer { get { return gameObject.renderer; } }
+		public Animation animation { get { return gameObject.animation; } }
+		public Rigidbody rigidbody { get { return gameObject.GetComponent<Rigidbody>(); } }
+		public Collider collider { get { return gameObject.GetComponent<Collider>(); } }
+		public bool active { get { return gameObject.active; } set { gameObject.active = value; } }
+		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
+		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
+		public Component GetComponent(string type) { return gameObject.GetComponent(type); }
 
 		/// <summary>Called on the copy after Instantiate copied the fields; engine parts copy their own state here.</summary>
 		internal virtual void Cloned() { }
