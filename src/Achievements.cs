@@ -16,6 +16,8 @@ public class Achievements : MonoBehaviour
     public bool EscapeIsFutile;
     public bool Antivenom;
     public bool SnacksssOnAPlane;
+    public bool ComeHerePiggy;
+    public bool Slytherin;
 
 	public void GotAchievement(string chieve)
 	{

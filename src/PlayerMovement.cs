@@ -234,6 +234,7 @@ public class PlayerMovement : MonoBehaviour
 			case HyperState.off:
 			{
 				GS.MatrixModeFX.ModeOff();
+				GS.CompareGestures.ResetGestures();
 				psDrawParticles.Stop();
 				psDrawParticles.Clear();
 				psDrawParticles.active = false;

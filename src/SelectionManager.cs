@@ -67,9 +67,9 @@ public class SelectionManager : MonoBehaviour
 		// Opening layout only; ShowSnakes replaces all five slots for the current index.
 		ST = SnakeType.Snacksss;
 		STleft = SnakeType.Sparky;
-		STleftBack = SnakeType.Sparky;
+		STleftBack = SnakeType.Neo;
 		STright = SnakeType.DarkViper;
-		STrightBack = SnakeType.Sparky;
+		STrightBack = SnakeType.Dragulp;
 		
 		tmNameText.text = sName[0];
 		tmDescriptionText.text = sDescription[0];

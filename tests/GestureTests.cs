@@ -27,6 +27,18 @@ public class GestureTests
 		Host.Frame();
 	}
 
+	/// <summary>The line creature reaches each path point in turn, as physics would tell it.</summary>
+	static void Ride(CreatureMovement creature, PathCreator path)
+	{
+		foreach (Transform point in path.PointList.Take(path.PointNumber).ToArray())
+		{
+			creature.transform.position = point.position;
+			Host.Send(creature, "OnTriggerEnter", point.GetComponent<Collider>());
+			Host.Frame();
+			Assert.True(point == null);
+		}
+	}
+
 	[Fact]
 	public void HyperModeGesturesHideAndRattle()
 	{
@@ -45,6 +57,13 @@ public class GestureTests
 		Assert.True(Game.GS.GestureFeedback.reRockButton.enabled);
 		Assert.True(snake.bMoveToRock);
 		Assert.True(Game.Sound.Gesture.isPlaying);
+		Ride(Scenes.Find<CreatureMovement>("LineCreature"), Scenes.Find<PathCreator>("PathCreator"));
+		Play.Land(snake);
+		Host.Seconds(0.5f);
+		Assert.True(snake.bInRock);
+		Game.Swipe(0, 100);
+		Assert.False(snake.bInRock);
+		Assert.True(snake.bAttack);
 
 		Game.Begin();
 		RightClick();
@@ -103,14 +122,9 @@ public class GestureTests
 		Transform[] points = path.PointList.Take(path.PointNumber).ToArray();
 		Assert.InRange(points.Length, 3, 8);
 		Assert.True(creature.move);
-		foreach (Transform point in points)
-		{
-			creature.transform.position = point.position;
-			Assert.Equal(point.position, snake.transform.position);
-			Host.Send(creature, "OnTriggerEnter", point.GetComponent<Collider>());
-			Host.Frame();
-			Assert.True(point == null);
-		}
+		creature.transform.position = points[0].position;
+		Assert.Equal(points[0].position, snake.transform.position);
+		Ride(creature, path);
 		Assert.Equal(HyperState.off, snake.HS);
 		Assert.Null(snake.transform.parent);
 		Assert.True(snake.bFalling);

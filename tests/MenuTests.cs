@@ -155,6 +155,7 @@ public class MenuTests
 		selection.bDarkViperLocked = false;
 		Play.Click(Scenes.Find("RightButton"));
 		Host.Seconds(0.3f);
+		Assert.Contains(selection.SnakeSelectionTurn.Single(t => t.index == 2).renderer.material.mainTexture, selection.txDragulp);
 		Play.Click(Scenes.Find("SelectionButton"));
 		Host.Seconds(0.3f);
 		Assert.Equal(3, Application.loadedLevel);

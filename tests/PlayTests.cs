@@ -128,6 +128,14 @@ public class PlayTests
 		Assert.True(Game.GS.Achievements.SnacksssOnAPlane);
 		Assert.Equal(0, hunter.distIndex);
 		Assert.False(Game.UI.GAMEPAUSED);
+		Assert.False(Game.GS.Achievements.ComeHerePiggy);
+
+		Play.Land(Game.Snake);
+		Host.Seconds(10.1f);
+		Play.Click(Scenes.Find("RattleButton"));
+		Host.Seconds(1.6f);
+		Assert.Equal(2, hunter.iTimesRanAway);
+		Assert.True(Game.GS.Achievements.ComeHerePiggy);
 	}
 
 	[Fact]
