@@ -122,7 +122,7 @@ public static partial class Scenes
 		compare.ZigZag = new Gesture { FarthestDistance = 3, bAllCurves = false, Sharps = 4, bStartAndEndTouch = false };
 		GameObject feedback = Obj("GestureFeedback", 0, 2);
 		Add<Renderer>(feedback);
-		Add<GestureFeedback>(feedback);
+		GestureFeedback signs = Add<GestureFeedback>(feedback);
 		Add<HyperModeUI>(Obj("HyperModeUI"));
 
 		GameObject creature = Obj("LineCreature", 0, -2.5f);
@@ -165,8 +165,10 @@ public static partial class Scenes
 		Button(ButtonType.Pause, 7, 4);
 		Add<RattleButton>(Button(ButtonType.Rattle, -7, -4).gameObject);
 		Button(ButtonType.Rock, 7, -4);
-		Button(ButtonType.Tip, 3, 0);
-		Button(ButtonType.SkipTip, 5, 0);
+		Tips tips = Script<Tips>("Tips");
+		tips.goTipBG = Obj("goTipBG", 0, 0, 0, null, tips.gameObject);
+		Button(ButtonType.Tip, 3, 0).transform.parent = tips.goTipBG.transform;
+		Button(ButtonType.SkipTip, 5, 0).transform.parent = tips.goTipBG.transform;
 		Button(ButtonType.DontShowTip, 5, -1.5f);
 		GameObject dontShow = Obj("DontShowTips", 5, -1.5f, -0.5f);
 		Add<Renderer>(dontShow);
@@ -174,7 +176,6 @@ public static partial class Scenes
 		ac tipButton = Script<ac>("TipButton");
 		tipButton.bShowNext = true;
 		tipButton.iNextNum = 1;
-		Tips tips = Script<Tips>("Tips");
 		tips.goTip = Enumerable.Range(0, 6).Select(i => Tip("Tip" + i, tips.gameObject)).ToArray();
 		TipController tipController = Script<TipController>("TipController");
 		tipController.bPlayerWantsTips = true;
@@ -207,6 +208,7 @@ public static partial class Scenes
 		foreach (Transform icon in row.trTexture) Add<Renderer>(icon.gameObject);
 		GameObject arrow = Obj("OutOfBoundsArrow", 0, 4.5f);
 		Add<OutOfBoundsArrow>(arrow);
+		arrow.SetActive(false);
 		Add<OutOfBoundsArrow1>(Obj("OutOfBoundsArrow1", 7.5f, 0)).bYPos = true;
 		GameObject bounds = Obj("OutOfBounds", 0, 8);
 		Add<Collider>(bounds).isTrigger = true;
@@ -217,6 +219,7 @@ public static partial class Scenes
 		Add<Renderer>(circle);
 		Add<TimerCircle>(circle).fHealthCircleCap = 0.8f;
 		Link();
+		signs.reRockButton.enabled = signs.reRattleButton.enabled = false;
 	}
 
 	static Renderer SnakeTexture(GameObject player, string name, bool idle)

@@ -112,6 +112,7 @@ public class EffectsTests
 
 		Game.Snake.transform.position = new Vector3(3, 6, 0);
 		OutOfBounds bounds = Scenes.Find<OutOfBounds>("OutOfBounds");
+		Assert.False(bounds.goArrow.activeSelf);
 		Play.Contact(bounds, Game.Snake);
 		Host.Frame();
 		Assert.True(bounds.goArrow.activeSelf);

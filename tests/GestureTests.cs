@@ -44,6 +44,7 @@ public class GestureTests
 	{
 		Game.Begin();
 		PlayerMovement snake = Game.Snake;
+		Assert.False(Game.GS.GestureFeedback.reRockButton.enabled || Game.GS.GestureFeedback.reRattleButton.enabled);
 		RightClick();
 		Assert.Equal(HyperState.on, snake.HS);
 		Assert.Equal(0.25f, UnityEngine.Time.timeScale);

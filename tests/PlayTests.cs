@@ -40,6 +40,7 @@ public class PlayTests
 		Scenes.Start(3);
 		Host.Frame();
 		Tips tips = Scenes.Find<Tips>("Tips");
+		Vector3 tipButton = Play.Screen(Scenes.Find("TipButton").transform.position);
 		Assert.True(Game.UI.GAMEPAUSED);
 		Assert.Equal("TipShow", tips.goTip[0].animation.lastPlayed);
 		for (int i = 1; i <= 4; i++) Play.Click(Scenes.Find("TipButton"));
@@ -51,6 +52,8 @@ public class PlayTests
 		Assert.False(Game.UI.GAMEPAUSED);
 		Assert.False(tips.goTipBG.activeSelf);
 		Assert.True(Game.Sound.Music1.isPlaying);
+		Play.DragScreen(tipButton);
+		Assert.Equal(6, tips.index);
 
 		Scenes.Start(3);
 		Host.Frame();
