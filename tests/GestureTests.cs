@@ -27,12 +27,13 @@ public class GestureTests
 		Host.Frame();
 	}
 
-	/// <summary>The line creature reaches each path point in turn, as physics would tell it.</summary>
-	static void Ride(CreatureMovement creature, PathCreator path)
+	/// <summary>The line creature reaches each path point in turn, as physics would tell it; a rider given must stay on it.</summary>
+	static void Ride(CreatureMovement creature, PathCreator path, PlayerMovement rider = null)
 	{
 		foreach (Transform point in path.PointList.Take(path.PointNumber).ToArray())
 		{
 			creature.transform.position = point.position;
+			if (rider != null) Assert.Equal(point.position, rider.transform.position);
 			Host.Send(creature, "OnTriggerEnter", point.GetComponent<Collider>());
 			Host.Frame();
 			Assert.True(point == null);
@@ -123,9 +124,7 @@ public class GestureTests
 		Transform[] points = path.PointList.Take(path.PointNumber).ToArray();
 		Assert.InRange(points.Length, 3, 8);
 		Assert.True(creature.move);
-		creature.transform.position = points[0].position;
-		Assert.Equal(points[0].position, snake.transform.position);
-		Ride(creature, path);
+		Ride(creature, path, snake);
 		Assert.Equal(HyperState.off, snake.HS);
 		Assert.Null(snake.transform.parent);
 		Assert.True(snake.bFalling);
