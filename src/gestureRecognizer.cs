@@ -99,10 +99,11 @@ public class gestureRecognizer : MonoBehaviour
 			fSumY += v2.y;
 		}
 		float fSize = Math.Max(Math.Max(fMaxX - fMinX, fMaxY - fMinY), 0.0001f);
+		float fCentreX = fSumX / points.length, fCentreY = fSumY / points.length;
 
 		UnityScript.Lang.Array normalised = new UnityScript.Lang.Array();
 		foreach (Vector2 v2 in points)
-			normalised.Add(new Vector2((v2.x - fSumX / points.length) / fSize, (v2.y - fSumY / points.length) / fSize));
+			normalised.Add(new Vector2((v2.x - fCentreX) / fSize, (v2.y - fCentreY) / fSize));
 		return normalised;
 	}
 

@@ -236,7 +236,7 @@ namespace UnityEngine
 			{
 				GameObject target = mouseTarget;
 				mouseTarget = null;
-				if (target != null) target.SendMessage("OnMouseUp");
+				target.SendMessage("OnMouseUp");
 			}
 		}
 

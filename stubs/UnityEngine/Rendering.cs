@@ -94,11 +94,7 @@ namespace UnityEngine
 			}
 		}
 
-		public Ray ScreenPointToRay(Vector3 position)
-		{
-			Vector3 p = transform.position;
-			return new Ray(new Vector3(p.x + (position.x - Width / 2) / PixelsPerUnit, p.y + (position.y - Height / 2) / PixelsPerUnit, p.z), Vector3.forward);
-		}
+		public Ray ScreenPointToRay(Vector3 position) { return new Ray(ScreenToWorldPoint(new Vector3(position.x, position.y, 0)), Vector3.forward); }
 
 		public Vector3 WorldToScreenPoint(Vector3 position)
 		{
