@@ -42,8 +42,8 @@ public class DrawDots : MonoBehaviour{
 	}
 	
 	/// <summary>
-	/// Input is read only while the player is in hyper mode. GS.mouseUp stops further dots once a
-	/// gesture has ended, until something else clears it.
+	/// Input is read only while the player is in hyper mode. GS.mouseUp stops further dots, and a
+	/// second Finished on release, once a gesture has ended, until something else clears it.
 	/// </summary>
 	new public void Update(){
 		if(GS.PlayerMovement.HS == HyperState.on){
@@ -95,7 +95,7 @@ public class DrawDots : MonoBehaviour{
 				}
 			}
 		
-			if(Input.GetMouseButtonUp(0)){
+			if(Input.GetMouseButtonUp(0) && !GS.mouseUp){
 				StartCoroutine(Finished());
 			}
 		}

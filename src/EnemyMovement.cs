@@ -186,6 +186,9 @@ public class EnemyMovement : MonoBehaviour{
 					
 						if(lerpTimer >= 1)
 							bloop = true;
+						
+						if(lerpTimer <= 0)
+							bloop = false;
 					}
 					
 					if(!bLoopLerp){

@@ -62,6 +62,9 @@ public class EnemySpawner : MonoBehaviour
 		{
 			yield break;
 		}
+		// Set here too for the spawn that Start begins, so FixedUpdate starts no second one while
+		// this one waits.
+		bSpawnReset = true;
 		// Random.Range on floats can return either bound.
 		yield return new WaitForSeconds(UnityEngine.Random.Range(fSpawnTimeLow, fSPawnTimeHigh));
 		if (GS.EnemyGlobals.iEnemiesInLevel < GS.EnemyGlobals.iEnemyLimit)
@@ -85,9 +88,11 @@ public class EnemySpawner : MonoBehaviour
 				// on top of the normal bird below. trBird therefore needs at least 5 entries.
 				if (GS.EnemyGlobals.iEnemiesInLevel >= 8 && GS.EnemyGlobals.iHyperBirdsInLevel == 0)
 				{
+					int iLastIndex = spawnIndex;
 					spawnIndex = 4;
 					GS.EnemyGlobals.iHyperBirdsInLevel = GS.EnemyGlobals.iHyperBirdsInLevel + 1;
 					SpawnEnemy();
+					spawnIndex = iLastIndex;
 				}
 				// Random.Range(0,100) on ints returns 0..99. For example, level 5 gives index 0
 				// for 51%, 1 for 35% and 2 for 14%. Levels outside 2..8 reuse the previous

@@ -190,8 +190,8 @@ public class Hunter : MonoBehaviour {
 
 	
 	/// <summary>
-	/// After 3 s, the hunter flees only if the snake ate while airborne; otherwise bSnakeInAir
-	/// stays set and no new check starts.
+	/// After 3 s, the hunter flees only if the snake ate while airborne; either way bSnakeInAir
+	/// clears, so a later airborne spell starts a new check.
 	/// </summary>
 	public IEnumerator SnakeInAir() {
 		yield return new WaitForSeconds (3);
@@ -199,7 +199,7 @@ public class Hunter : MonoBehaviour {
 		if (GlobalScripts.PlayerMovement.bAteInAir == true) {
 			RunAway ();
 			GlobalScripts.Achievements.GotAchievement("SnacksssOnAPlane");
-			bSnakeInAir = false;
 		}
+		bSnakeInAir = false;
 	}
 }

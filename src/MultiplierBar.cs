@@ -38,9 +38,8 @@ public class MultiplierBar : MonoBehaviour
 				}
 			}
 
-			// Can run during a pause, and in the same step as the branch above, doubling the
-			// drain.
-			if (bAnimateWhenPaused == true) {
+			// Runs only during a pause, so the bar never drains twice in one step.
+			if (bAnimateWhenPaused == true && GS.UIController.GAMEPAUSED == true) {
 				if (GS.UIController.iMultiplier > 1) {
 					fMultiplierTimer -= UnityEngine.Time.deltaTime;
 					float percentageTimeLeft = fMultiplierTimer / fMultiplierTime;

@@ -119,12 +119,13 @@ public class PlayerMovement : MonoBehaviour
 			// clears.
 			if (other.tag == "Ground" && !bSick)
 			{
-				// Landing during hyper mode switches straight to line mode.
+				GS.Sound.MakeNoise(NoiseType.HitGround);
+				// Landing during hyper mode switches straight to line mode, and keeps its setup.
 				if (HS == HyperState.on)
 				{
 					HyperMode(HyperState.line);
+					return;
 				}
-				GS.Sound.MakeNoise(NoiseType.HitGround);
 				bTouchingGround = true;
 				bFalling = false;
 				bAteInAir = false;
@@ -185,6 +186,7 @@ public class PlayerMovement : MonoBehaviour
 				if (HS == HyperState.on)
 				{
 					HyperMode(HyperState.line);
+					return;
 				}
 				bTouchingGround = true;
 				bFalling = false;

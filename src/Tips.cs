@@ -29,7 +29,7 @@ public class Tips : MonoBehaviour
 		if (goTip[index] != null)
 		goTip[index].GetComponent("Animation").animation.Play("TipShow");
 		
-		if (index > 0)
+		if (index > 0 && goTip[index-1] != null)
 		goTip[index-1].GetComponent("Animation").animation.Play("TipHide");
 		
 		// Reaching index 5 closes the sequence, so the sixth tip is shown and the sequence closes
@@ -54,7 +54,7 @@ public class Tips : MonoBehaviour
 	public virtual void SkipTip()
 	{
 		// index - 1 is the tip currently showing, because ShowTip has already moved index on.
-		if (index > 0)
+		if (index > 0 && goTip[index - 1] != null)
 		goTip[index - 1].GetComponent("Animation").animation.Play("TipHide");
 		
 		goTipBG.SetActive(false);

@@ -94,7 +94,11 @@ public class gesture : MonoBehaviour
 			pointArr.Add(p);
 			StartCoroutine_Auto(worldToScreenCoordinates());
 		}
-		// A release at the exact press position does not end recording.
+		// Any release ends recording; a release at the exact press position is not recognised.
+		if (Input.GetMouseButtonUp(0) && !bTouchDown)
+		{
+			mouseDown = 0;
+		}
 		if (Input.GetMouseButtonUp(0) && !bTouchDown && Input.mousePosition != (Vector3)v2MousePosition_down)
 		{
 			// fGreatestDistance is reset to 0 on press, so after one comparison it holds the

@@ -111,6 +111,7 @@ public class GameTests
 		Assert.Equal(1.6f, clip.speed);
 
 		Formation formation = Host.Live().First(g => g.name == "Formation").GetComponent<Formation>();
+		formation.bLoopLerp = true;
 		formation.gameObject.SetActive(true);
 		Host.Frame();
 		EnemyMovement[] members = formation.transform.Cast<Transform>().Select(t => t.GetComponent<EnemyMovement>()).Where(m => m != null).ToArray();
@@ -119,6 +120,15 @@ public class GameTests
 		Host.Frames(5);
 		Assert.True(members[0].bLerpFormation);
 		Assert.True(members[0].transform.position.x > start.x);
+		Host.Frames(100);
+		Assert.True(members[0].transform.position.x > start.x);
+
+		Scenes.Start(3);
+		Scenes.Find<Tips>("Tips").enabled = false;
+		EnemySpawner ground = Scenes.Find<EnemySpawner>("GroundSpawner");
+		ground.fSpawnTimeLow = ground.fSPawnTimeHigh = 1;
+		Host.Seconds(1.5f);
+		Assert.Equal(1, Game.Count("Rabbit(Clone)"));
 	}
 
 	[Fact]

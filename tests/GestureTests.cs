@@ -80,6 +80,13 @@ public class GestureTests
 		Play.TakeOff(Game.Snake);
 		Play.Land(Game.Snake);
 		Assert.Equal(HyperState.line, Game.Snake.HS);
+		Assert.True(Game.Snake.rigidbody.isKinematic && Game.Snake.bAttack && !Game.Snake.bTouchingGround);
+
+		Game.Begin();
+		RightClick();
+		Play.TakeOff(Game.Snake);
+		Host.Send(Game.Snake, "OnTriggerStay", GameObject.Find("Ground").GetComponent<Collider>());
+		Assert.True(Game.Snake.rigidbody.isKinematic && Game.Snake.bAttack && !Game.Snake.bTouchingGround);
 	}
 
 	[Fact]
@@ -145,6 +152,10 @@ public class GestureTests
 		Assert.Equal(1, recognizer.recordDone);
 		GUILayout.typed = "circle";
 		Play.DragScreen(new Vector3(475, 360, 0));
+		UnityScript.Lang.Array points = Scenes.Find<gesture>("GestureRecorder").pointArr;
+		int tapped = points.length;
+		Host.Frames(3);
+		Assert.Equal(tapped, points.length);
 		Assert.Equal(0, recognizer.recordDone);
 		Assert.Equal("circle", templates.TemplateNames[0]);
 		Assert.Equal(recognizer.iPoints, ((UnityScript.Lang.Array)templates.Templates[0]).length);

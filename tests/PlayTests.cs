@@ -40,6 +40,7 @@ public class PlayTests
 		Scenes.Start(3);
 		Host.Frame();
 		Tips tips = Scenes.Find<Tips>("Tips");
+		tips.goTip[2] = null;
 		Vector3 tipButton = Play.Screen(Scenes.Find("TipButton").transform.position);
 		Assert.True(Game.UI.GAMEPAUSED);
 		Assert.Equal("TipShow", tips.goTip[0].animation.lastPlayed);
@@ -54,6 +55,12 @@ public class PlayTests
 		Assert.True(Game.Sound.Music1.isPlaying);
 		Play.DragScreen(tipButton);
 		Assert.Equal(6, tips.index);
+
+		Scenes.Start(3);
+		Host.Frame();
+		Scenes.Find<Tips>("Tips").goTip[0] = null;
+		Play.Click(Scenes.Find("SkipTipButton"));
+		Assert.False(Game.UI.GAMEPAUSED);
 
 		Scenes.Start(3);
 		Host.Frame();
@@ -117,6 +124,12 @@ public class PlayTests
 		Assert.Equal(0, hunter.iTimesRanAway);
 		hunter.bCanAttack = true;
 		hunter.fWaitTime = 0.1f;
+		Play.TakeOff(Game.Snake);
+		for (int i = 0; i < 2000 && !hunter.bAttack; i++) Host.Frame();
+		for (int i = 0; i < 2000 && hunter.bAttack; i++) Host.Frame();
+		Host.Seconds(3.1f);
+		Assert.Equal(0, hunter.iTimesRanAway);
+		Play.Land(Game.Snake);
 		Game.Eat(EnemyType.RedBird);
 		float[] scales = new float[4];
 		for (int i = 0; i < 2000 && !hunter.bAttack; i++)

@@ -105,6 +105,12 @@ public class ScoringTests
 		Host.Seconds(1.6f);
 		Assert.Equal(1, ui.iMultiplier);
 		Assert.Equal(0, bar.transform.localScale.x);
+
+		bar.bAnimateWhenPaused = true;
+		ui.Score(10);
+		ui.Score(10);
+		Host.Seconds(1.5f);
+		Assert.Equal(0.5f, bar.transform.localScale.x, 1);
 	}
 
 	[Fact]
