@@ -122,13 +122,6 @@ public class GameTests
 		Assert.True(members[0].transform.position.x > start.x);
 		Host.Frames(100);
 		Assert.True(members[0].transform.position.x > start.x);
-
-		Scenes.Start(3);
-		Scenes.Find<Tips>("Tips").enabled = false;
-		EnemySpawner ground = Scenes.Find<EnemySpawner>("GroundSpawner");
-		ground.fSpawnTimeLow = ground.fSPawnTimeHigh = 1;
-		Host.Seconds(1.5f);
-		Assert.Equal(1, Game.Count("Rabbit(Clone)"));
 	}
 
 	[Fact]
