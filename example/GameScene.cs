@@ -173,7 +173,7 @@ public static partial class Scenes
 		GameObject dontShow = Obj("DontShowTips", 5, -1.5f, -0.5f);
 		Add<Renderer>(dontShow);
 		Add<DontShowTipsToggle>(dontShow).bTouched = true;
-		ac tipButton = Script<ac>("TipButton");
+		TipButton tipButton = Script<TipButton>("TipButton");
 		tipButton.bShowNext = true;
 		tipButton.iNextNum = 1;
 		tips.goTip = Enumerable.Range(0, 6).Select(i => Tip("Tip" + i, tips.gameObject)).ToArray();

@@ -8,7 +8,7 @@ public class Button : MonoBehaviour
 	
 	public GlobalScripts GlobalScripts;
 	
-	public ac TipButton;				// the don't show tips button
+	public TipButton TipButton;				// the don't show tips button
 	public DontShowTipsToggle DontShowTips;		// the don't show tips renderer on the button
 	public BuyScreen BuyScreen;				//BuyScreen includes Buy and BUyConfirmation buttons
 	
@@ -201,7 +201,7 @@ public class Button : MonoBehaviour
 			
 			case ButtonType.DontShowTip:
 			DontShowTips.DontShowTips();
-			TipButton.TipButton();
+			TipButton.Press();
 			break;
 			
 			

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class ac : MonoBehaviour
+public class TipButton : MonoBehaviour
 {
 	public GlobalScripts GlobalScripts;
 	public Animation animTipHide;
@@ -14,7 +14,7 @@ public class ac : MonoBehaviour
 	/// <summary>
 	/// Handles a tip button: shows the next tip if one is set, or closes the tips and resumes play.
 	/// </summary>
-	public virtual void TipButton()
+	public virtual void Press()
 	{
 		// Turning tips off forces the closing path even on a button that would show another tip.
 		if (GlobalScripts.TipController.bPlayerWantsTips == false)
