@@ -73,13 +73,13 @@ public class EnemySpawner : MonoBehaviour
 			// 8 on, the level 7 time is kept.
 			if (GS.UIController.iLevel <= 7)
 			{
-				fSpawnTime = fLevelSpawnTime[(int)GS.UIController.iLevel];
+				fSpawnTime = fLevelSpawnTime[GS.UIController.iLevel];
 			}
 			if (bGroundSpawner)
 			{
 				Transform clone = (Transform)UnityEngine.Object.Instantiate(trEnemy, transform.position, transform.rotation);
-				((Enemy)((Component)clone).GetComponent(typeof(Enemy))).EnemySpawner = this;
-				((EnemyMovement)((Component)clone).GetComponent(typeof(EnemyMovement))).bLeft = bLeft;
+				((Enemy)clone.GetComponent(typeof(Enemy))).EnemySpawner = this;
+				((EnemyMovement)clone.GetComponent(typeof(EnemyMovement))).bLeft = bLeft;
 				GS.EnemyGlobals.EnemyCount(1);
 			}
 			if (!bGroundSpawner)
@@ -97,7 +97,7 @@ public class EnemySpawner : MonoBehaviour
 				// Random.Range(0,100) on ints returns 0..99. For example, level 5 gives index 0
 				// for 51%, 1 for 35% and 2 for 14%. Levels outside 2..8 reuse the previous
 				// spawnIndex.
-				switch ((int)GS.UIController.iLevel)
+				switch (GS.UIController.iLevel)
 				{
 				case 2:
 				{
@@ -222,8 +222,8 @@ public class EnemySpawner : MonoBehaviour
 	public virtual void SpawnEnemy()
 	{
 		Transform clone = (Transform)UnityEngine.Object.Instantiate(trBird[spawnIndex], transform.position, transform.rotation);
-		((Enemy)((Component)clone).GetComponent(typeof(Enemy))).EnemySpawner = this;
-		((EnemyMovement)((Component)clone).GetComponent(typeof(EnemyMovement))).bLeft = bLeft;
+		((Enemy)clone.GetComponent(typeof(Enemy))).EnemySpawner = this;
+		((EnemyMovement)clone.GetComponent(typeof(EnemyMovement))).bLeft = bLeft;
 		GS.EnemyGlobals.EnemyCount(1);
 	}
 

@@ -16,17 +16,17 @@ public class EvadePredator : MonoBehaviour
 	/// </summary>
 	public virtual void ShowSign(string sName)
 	{
-		((Component)this).animation.Play();
+		animation.Play();
 		switch (sName)
 		{
 		case "Hunter":
 		{
-			((Component)this).renderer.material.mainTexture = txTexture[0];
+			renderer.material.mainTexture = txTexture[0];
 			break;
 		}
 		case "Hawk":
 		{
-			((Component)this).renderer.material.mainTexture = txTexture[1];
+			renderer.material.mainTexture = txTexture[1];
 			break;
 		}
 		}

@@ -26,27 +26,27 @@ public class FallTexture : MonoBehaviour
 		{
 		case SnakeType.Snacksss:
 		{
-			((Component)this).renderer.material.mainTexture = this.GlobalScripts.SnakeSkins.txSnacksssFall;
+			renderer.material.mainTexture = this.GlobalScripts.SnakeSkins.txSnacksssFall;
 			break;
 		}
 		case SnakeType.DarkViper:
 		{
-			((Component)this).renderer.material.mainTexture = this.GlobalScripts.SnakeSkins.txDarkViperFall;
+			renderer.material.mainTexture = this.GlobalScripts.SnakeSkins.txDarkViperFall;
 			break;
 		}
 		case SnakeType.Dragulp:
 		{
-			((Component)this).renderer.material.mainTexture = this.GlobalScripts.SnakeSkins.txDragulpFall;
+			renderer.material.mainTexture = this.GlobalScripts.SnakeSkins.txDragulpFall;
 			break;
 		}
 		case SnakeType.Neo:
 		{
-			((Component)this).renderer.material.mainTexture = this.GlobalScripts.SnakeSkins.txNeoFall;
+			renderer.material.mainTexture = this.GlobalScripts.SnakeSkins.txNeoFall;
 			break;
 		}
 		case SnakeType.Sparky:
 		{
-			((Component)this).renderer.material.mainTexture = this.GlobalScripts.SnakeSkins.txSparkyFall;
+			renderer.material.mainTexture = this.GlobalScripts.SnakeSkins.txSparkyFall;
 			break;
 		}
 		}
@@ -56,15 +56,15 @@ public class FallTexture : MonoBehaviour
 	{
 		// The rotation is applied once per physics step, so fRotateAmount is in degrees per fixed
 		// tick. Its sign follows the player's facing.
-		if (!this.GlobalScripts.UIController.GAMEPAUSED && ((Component)this).renderer.enabled)
+		if (!this.GlobalScripts.UIController.GAMEPAUSED && renderer.enabled)
 		{
 			if (this.GlobalScripts.PlayerMovement.bRight)
 			{
-				((Component)this).transform.Rotate(fRotateAmount, 0, 0);
+				transform.Rotate(fRotateAmount, 0, 0);
 			}
 			if (!this.GlobalScripts.PlayerMovement.bRight)
 			{
-				((Component)this).transform.Rotate(-fRotateAmount, 0, 0);
+				transform.Rotate(-fRotateAmount, 0, 0);
 			}
 		}
 	}

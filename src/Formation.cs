@@ -46,40 +46,40 @@ public class Formation : MonoBehaviour
 	public virtual void Start()
 	{
 		this.GlobalScripts = (GlobalScripts)UnityEngine.GameObject.Find("GlobalScripts").GetComponent("GlobalScripts");
-		fSpeed = fLevelSpeed[(int)this.GlobalScripts.UIController.iLevel];
+		fSpeed = fLevelSpeed[this.GlobalScripts.UIController.iLevel];
 		for (int i = 0; i < iSpawnPos; i++)
 		{
 			Transform clone = (Transform)UnityEngine.Object.Instantiate(trGreyBird, trSpawnPos[i].position, trSpawnPos[i].rotation);
-			((EnemyMovement)((Component)clone).GetComponent(typeof(EnemyMovement))).bFormation = true;
+			((EnemyMovement)clone.GetComponent(typeof(EnemyMovement))).bFormation = true;
 			// Each bird is made a child so that the formation's animation carries it.
 			clone.parent = transform;
 			if (bLerpFormation)
 			{
-				((EnemyMovement)((Component)clone).GetComponent(typeof(EnemyMovement))).bLerpFormation = true;
-				((EnemyMovement)((Component)clone).GetComponent(typeof(EnemyMovement))).trLerpStart = trSpawnPos[i];
-				((EnemyMovement)((Component)clone).GetComponent(typeof(EnemyMovement))).trLerpEnd = trLerpPos[i];
-				((EnemyMovement)((Component)clone).GetComponent(typeof(EnemyMovement))).fLerpSpeed = fSpeed / 30;
+				((EnemyMovement)clone.GetComponent(typeof(EnemyMovement))).bLerpFormation = true;
+				((EnemyMovement)clone.GetComponent(typeof(EnemyMovement))).trLerpStart = trSpawnPos[i];
+				((EnemyMovement)clone.GetComponent(typeof(EnemyMovement))).trLerpEnd = trLerpPos[i];
+				((EnemyMovement)clone.GetComponent(typeof(EnemyMovement))).fLerpSpeed = fSpeed / 30;
 				if (bLoopLerp)
 				{
-					((EnemyMovement)((Component)clone).GetComponent(typeof(EnemyMovement))).bLoopLerp = true;
+					((EnemyMovement)clone.GetComponent(typeof(EnemyMovement))).bLoopLerp = true;
 				}
 				if (bOffsetStart)
 				{
-					((EnemyMovement)((Component)clone).GetComponent(typeof(EnemyMovement))).fStartOffset = fStartOffset;
-					((EnemyMovement)((Component)clone).GetComponent(typeof(EnemyMovement))).iStartIndex = i + 1;
+					((EnemyMovement)clone.GetComponent(typeof(EnemyMovement))).fStartOffset = fStartOffset;
+					((EnemyMovement)clone.GetComponent(typeof(EnemyMovement))).iStartIndex = i + 1;
 				}
 			}
 		}
 		// Animated formations use the level speed as the playback rate of sAnimationName.
 		if (!bLerpFormation)
 		{
-			((Component)this).animation.Play();
-			((Component)this).animation[sAnimationName].speed = fSpeed;
+			animation.Play();
+			animation[sAnimationName].speed = fSpeed;
 		}
 	}
 
 	public virtual void Destroy()
 	{
-		UnityEngine.Object.Destroy(((Component)this).gameObject);
+		UnityEngine.Object.Destroy(gameObject);
 	}
 }

@@ -53,7 +53,7 @@ public class GameSettings : MonoBehaviour
 		}
 		if (level == 1 && bBeenAliveBefore)
 		{
-			UnityEngine.Object.Destroy(((Component)this).gameObject);
+			UnityEngine.Object.Destroy(gameObject);
 		}
 	}
 

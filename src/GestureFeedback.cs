@@ -61,10 +61,10 @@ public class GestureFeedback : MonoBehaviour
 			timer += UnityEngine.Time.deltaTime * 2;
 			float fLerp = Mathf.Lerp(0, 0.8f, timer);
 			Color scolor;
-			Color objectColor = ((Component)this).renderer.material.color;
+			Color objectColor = renderer.material.color;
 			float fA;
 			objectColor.a = fA = fLerp;
-			((Component)this).renderer.material.color = scolor = objectColor;
+			renderer.material.color = scolor = objectColor;
 			if (!(timer < 1))
 			{
 				bFlash = false;
@@ -76,10 +76,10 @@ public class GestureFeedback : MonoBehaviour
 			timer -= UnityEngine.Time.deltaTime / 2;
 			float fLerp = Mathf.Lerp(0, 0.8f, timer);
 			Color scolor;
-			Color objectColor = ((Component)this).renderer.material.color;
+			Color objectColor = renderer.material.color;
 			float fA;
 			objectColor.a = fA = fLerp;
-			((Component)this).renderer.material.color = scolor = objectColor;
+			renderer.material.color = scolor = objectColor;
 			// The timer is clamped at 0 so the next flash starts from transparent.
 			if (!(timer > 0))
 			{

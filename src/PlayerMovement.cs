@@ -96,7 +96,7 @@ public class PlayerMovement : MonoBehaviour
 		{
 			// Falls back to finding the object named "GlobalScripts" when nothing was assigned in
 			// the inspector.
-			GS = (GlobalScripts)(GameObject.Find("GlobalScripts").GetComponent("GlobalScripts") as GlobalScripts);
+			GS = GameObject.Find("GlobalScripts").GetComponent("GlobalScripts") as GlobalScripts;
 		}
 		// Kept so that turning hyper mode off can undo the rotation picked up while parented to
 		// the line creature.

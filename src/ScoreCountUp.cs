@@ -16,7 +16,7 @@ public class ScoreCountUp : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		this.UIController = (UIController)(GameObject.Find("UIController").GetComponent("UIController") as UIController);
+		this.UIController = GameObject.Find("UIController").GetComponent("UIController") as UIController;
 		// The end score is read once, at Start.
 		iScore = this.UIController.iEndScore;
 	}

@@ -19,19 +19,19 @@ public class SnakeSelectionTexture : MonoBehaviour
 		
 		switch(SP){
 		case SelectionPosition.Center:
-			ST = (SnakeType)GlobalScripts.SelectionManager.ST;
+			ST = GlobalScripts.SelectionManager.ST;
 			break;
 		case SelectionPosition.Left:
-			ST = (SnakeType)GlobalScripts.SelectionManager.STleft;
+			ST = GlobalScripts.SelectionManager.STleft;
 			break;
 		case SelectionPosition.LeftBack:
-			ST = (SnakeType)GlobalScripts.SelectionManager.STleftBack;
+			ST = GlobalScripts.SelectionManager.STleftBack;
 			break;
 		case SelectionPosition.Right:
-			ST = (SnakeType)GlobalScripts.SelectionManager.STright;
+			ST = GlobalScripts.SelectionManager.STright;
 			break;
 		case SelectionPosition.RightBack:
-			ST = (SnakeType)GlobalScripts.SelectionManager.STrightBack;
+			ST = GlobalScripts.SelectionManager.STrightBack;
 			break;
 		}
 	}
