@@ -15,10 +15,8 @@ public class AttachToMouse : MonoBehaviour {
 		 
 		transform.position = ray.GetPoint(10);
 		
-		int amount = 0;
-		
 		Vector3 temp = transform.position;
-		temp.z = amount;
+		temp.z = 0;
 		
 		
 		transform.position = temp;

@@ -76,13 +76,11 @@ public class CreatureMovement : MonoBehaviour
 	
 	void Update () 
 	{
-		bool bmouseUp = true;
-		
 		if(GS.PlayerMovement.HS == HyperState.on)
 		{
 			// A new path starts only while hyper mode is on and the global mouseUp flag is not
 			// already set.
-			if(Input.GetMouseButtonDown(0) && GS.mouseUp != bmouseUp)
+			if(Input.GetMouseButtonDown(0) && !GS.mouseUp)
 			{
 				MouseDown();
 			}
@@ -93,7 +91,7 @@ public class CreatureMovement : MonoBehaviour
 				Debug.Log ("0000 - CREATURE UP ");
 			}
 			
-			else if (GS.mouseUp == bmouseUp)
+			else if (GS.mouseUp)
 			{
 				forceMouseUp();
 			}

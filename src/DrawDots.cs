@@ -126,8 +126,7 @@ public class DrawDots : MonoBehaviour{
 	/// </summary>
 	public void NewDot(){
 		GameObject DotSpawn = (GameObject)Instantiate(dot,trMousePosition.position, dot.transform.rotation);
-		Component AddDot = DotSpawn.GetComponent("Dot");
-		goDots[index] = (Dot)AddDot;
+		goDots[index] = (Dot)DotSpawn.GetComponent("Dot");
 		DotSpawn.GetComponent<Dot>().scDrawDots = this;
 		index++;
 		v3LastDotPosition = trMousePosition.position;

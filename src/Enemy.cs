@@ -30,28 +30,27 @@ public class Enemy : MonoBehaviour{
 	new public void Awake(){
 		GS = (GlobalScripts)GameObject.Find("GlobalScripts").GetComponent("GlobalScripts");
 		
-		EnemyType ET1 = ET;
-		if(ET1 == EnemyType.Rabbit){
+		if(ET == EnemyType.Rabbit){
 			fSpeed = GS.EnemyGlobals.fRabbitSpeed;
 			iPoints = GS.EnemyGlobals.iRabbitPoints;
 		}
-		else if(ET1 == EnemyType.GreyBird){
+		else if(ET == EnemyType.GreyBird){
 			fSpeed = GS.EnemyGlobals.fGreyBirdSpeed;
 			iPoints = GS.EnemyGlobals.iGreyBirdPoints;
 		}
-		else if(ET1 == EnemyType.YellowBird){
+		else if(ET == EnemyType.YellowBird){
 			fSpeed = GS.EnemyGlobals.fYellowBirdSpeed;
 			iPoints = GS.EnemyGlobals.iYellowBirdPoints;
 		}
-		else if(ET1 == EnemyType.RedBird){
+		else if(ET == EnemyType.RedBird){
 			fSpeed = GS.EnemyGlobals.fRedBirdSpeed;
 			iPoints = GS.EnemyGlobals.iRedBirdPoints;
 		}
-		else if(ET1 == EnemyType.BlueBird){
+		else if(ET == EnemyType.BlueBird){
 			fSpeed = GS.EnemyGlobals.fBlueBirdSpeed;
 			iPoints = GS.EnemyGlobals.iBlueBirdPoints;
 		}
-		else if(ET1 == EnemyType.HyperBird){
+		else if(ET == EnemyType.HyperBird){
 			fSpeed = GS.EnemyGlobals.fHyperBirdSpeed;
 			iPoints = GS.EnemyGlobals.iHyperBirdPoints;
 		}
@@ -117,40 +116,39 @@ public class Enemy : MonoBehaviour{
 				// A sick bird still counts as killed and still feeds, but gives no points.
 				if(!bSick)
 					GS.UIController.Score(iPoints);
-				EnemyType ET1 = ET;
-				if(ET1 == EnemyType.Rabbit){
+				if(ET == EnemyType.Rabbit){
 					GS.UIController.iRabbitsKilled = GS.UIController.iRabbitsKilled +1;
 					GS.FullnessBar.Eat(2);
 					GS.Sound.MakeNoise(NoiseType.Rabbit);
 				}
-				else if(ET1 == EnemyType.GreyBird){
+				else if(ET == EnemyType.GreyBird){
 					Instantiate(trEnemyFlash, trFlashPos.position, trEnemyFlash.rotation);
 					GS.UIController.iGreyBirdsKilled = GS.UIController.iGreyBirdsKilled +1;
 					GS.FullnessBar.Eat((int)PLATAAMOUNT);
 					GS.Sound.MakeNoise(NoiseType.Bird);
 				}
-				else if(ET1 == EnemyType.YellowBird){
+				else if(ET == EnemyType.YellowBird){
 					reDust.material.color = Color.yellow;
 					Instantiate(trEnemyFlash, trFlashPos.position, trEnemyFlash.rotation);
 					GS.UIController.iYellowBirdsKilled = GS.UIController.iYellowBirdsKilled +1;
 					GS.FullnessBar.Eat(1);
 					GS.Sound.MakeNoise(NoiseType.Bird);
 				}
-				else if(ET1 == EnemyType.RedBird){
+				else if(ET == EnemyType.RedBird){
 					reDust.material.color = Color.red;
 					Instantiate(trEnemyFlash, trFlashPos.position, trEnemyFlash.rotation);
 					GS.UIController.iRedBirdsKilled = GS.UIController.iRedBirdsKilled +1;
 					GS.FullnessBar.Eat((int)BRONZEAMOUNT);
 					GS.Sound.MakeNoise(NoiseType.Bird);
 				}
-				else if(ET1 == EnemyType.BlueBird){
+				else if(ET == EnemyType.BlueBird){
 					reDust.material.color = Color.blue;
 					Instantiate(trEnemyFlash, trFlashPos.position, trEnemyFlash.rotation);
 					GS.UIController.iBlueBirdsKilled = GS.UIController.iBlueBirdsKilled +1;
 					GS.FullnessBar.Eat((int)SILVERAMOUNT);
 					GS.Sound.MakeNoise(NoiseType.Bird);
 				}
-				else if(ET1 == EnemyType.HyperBird){
+				else if(ET == EnemyType.HyperBird){
 					print ("HyperBird Die");
 					reDust.material.color = Color.blue;
 					Instantiate(trEnemyFlash, trFlashPos.position, trEnemyFlash.rotation);

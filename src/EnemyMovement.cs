@@ -50,23 +50,22 @@ public class EnemyMovement : MonoBehaviour{
 		// Formation enemies and rabbits skip the random animation choice. For them, iAnimIndex
 		// keeps its serialized value.
 		if(!bFormation){
-			EnemyType ET1 = ET;
-			if(ET1 == EnemyType.Rabbit){
+			if(ET == EnemyType.Rabbit){
 				return;
 			}
-			else if(ET1 == EnemyType.GreyBird){
+			else if(ET == EnemyType.GreyBird){
 				ChooseAnimation();
 			}
-			else if(ET1 == EnemyType.YellowBird){
+			else if(ET == EnemyType.YellowBird){
 				ChooseAnimation();
 			}
-			else if(ET1 == EnemyType.RedBird){
+			else if(ET == EnemyType.RedBird){
 				ChooseAnimation();
 			}
-			else if(ET1 == EnemyType.BlueBird){
+			else if(ET == EnemyType.BlueBird){
 				ChooseAnimation();
 			}
-			else if(ET1 == EnemyType.HyperBird){
+			else if(ET == EnemyType.HyperBird){
 				ChooseAnimation();
 			}
 		}
@@ -105,19 +104,15 @@ public class EnemyMovement : MonoBehaviour{
 			// position actually changes.
 			if(transform.position.x > fDirectionPosition){
 				fDirectionPosition = transform.position.x;
-				float iScale = fInitialScale;
 				Vector3 scaleChange = transform.localScale;
-				float VARIABLENAME = iScale;
-				scaleChange.x = VARIABLENAME;
+				scaleChange.x = fInitialScale;
 				transform.localScale = scaleChange;
 			}
 			
 			if(transform.position.x < fDirectionPosition){
 				fDirectionPosition = transform.position.x;
-				float iScale = fInitialScale * -1;
 				Vector3 scaleChange = transform.localScale;
-				float VARIABLENAME = iScale;
-				scaleChange.x = VARIABLENAME;
+				scaleChange.x = fInitialScale * -1;
 				transform.localScale = scaleChange;
 			}	
 		}
@@ -131,16 +126,14 @@ public class EnemyMovement : MonoBehaviour{
 			
 			if(ET == EnemyType.Rabbit){	
 				if(bLeft){
-					float VARIABLENAME = transform.position.x + 0.015f;
 					Vector3 moveHorizontal = transform.position;
-					moveHorizontal.x = VARIABLENAME;
+					moveHorizontal.x += 0.015f;
 					transform.position = moveHorizontal;
 				}
 				
 				if(!bLeft){
-					float VARIABLENAME = transform.position.x - 0.015f;
 					Vector3 moveHorizontal = transform.position;
-					moveHorizontal.x = VARIABLENAME;
+					moveHorizontal.x -= 0.015f;
 					transform.position = moveHorizontal;
 				}
 				
@@ -211,18 +204,17 @@ public class EnemyMovement : MonoBehaviour{
 			
 		if(!GlobalScripts.UIController.GAMEPAUSED)
 			if(animation[(sAnimations[iAnimIndex])].speed == 0){
-				EnemyType ET1 = ET;
-				if(ET1 == EnemyType.Rabbit)
+				if(ET == EnemyType.Rabbit)
 					animation[sAnimations[iAnimIndex]].speed = GlobalScripts.EnemyGlobals.fRabbitSpeed;
-				else if(ET1 == EnemyType.GreyBird)
+				else if(ET == EnemyType.GreyBird)
 					animation[sAnimations[iAnimIndex]].speed = GlobalScripts.EnemyGlobals.fGreyBirdSpeed;
-				else if(ET1 == EnemyType.YellowBird)
+				else if(ET == EnemyType.YellowBird)
 					animation[sAnimations[iAnimIndex]].speed = GlobalScripts.EnemyGlobals.fYellowBirdSpeed;
-				else if(ET1 == EnemyType.RedBird)
+				else if(ET == EnemyType.RedBird)
 					animation[sAnimations[iAnimIndex]].speed = GlobalScripts.EnemyGlobals.fRedBirdSpeed;
-				else if(ET1 == EnemyType.BlueBird)
+				else if(ET == EnemyType.BlueBird)
 					animation[sAnimations[iAnimIndex]].speed = GlobalScripts.EnemyGlobals.fBlueBirdSpeed;
-				else if(ET1 == EnemyType.HyperBird)
+				else if(ET == EnemyType.HyperBird)
 					animation[sAnimations[iAnimIndex]].speed = GlobalScripts.EnemyGlobals.fHyperBirdSpeed;
 			}
 	}

@@ -29,12 +29,9 @@ public class FullnessBar : MonoBehaviour
 			this.GlobalScripts.Achievements.GotAchievement("LittleShopOfSnacksss");
 		}
 		// For example, 25 eaten of 100 gives an x scale of 0.25. Values past full scale above 1.
-		float fVector = fEatAmount / fFullAmount;
-		Vector3 scale;
 		Vector3 localScale = transform.localScale;
-		float fFillAmount;
-		localScale.x = fFillAmount = fVector;
-		transform.localScale = scale = localScale;
+		localScale.x = fEatAmount / fFullAmount;
+		transform.localScale = localScale;
 		trArrow.position = trFullnessPosition.position;
 	}
 }

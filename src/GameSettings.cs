@@ -62,15 +62,13 @@ public class GameSettings : MonoBehaviour
 	/// </summary>
 	public virtual void AudioChange(bool OnOff)
 	{
-		bool flag = true;
 		bAudio = !bAudio;
-		bool flag2 = bAudio;
-		if (!flag2)
+		if (!bAudio)
 		{
 			bAudio = false;
 			GlobalScripts.Sound.MusicOff();
 		}
-		else if (flag2 == flag)
+		else if (bAudio)
 		{
 			bAudio = true;
 			GlobalScripts.Sound.MusicOn();

@@ -60,11 +60,9 @@ public class GestureFeedback : MonoBehaviour
 			// at 0.8.
 			timer += UnityEngine.Time.deltaTime * 2;
 			float fLerp = Mathf.Lerp(0, 0.8f, timer);
-			Color scolor;
 			Color objectColor = renderer.material.color;
-			float fA;
-			objectColor.a = fA = fLerp;
-			renderer.material.color = scolor = objectColor;
+			objectColor.a = fLerp;
+			renderer.material.color = objectColor;
 			if (!(timer < 1))
 			{
 				bFlash = false;
@@ -75,11 +73,9 @@ public class GestureFeedback : MonoBehaviour
 			// The fade-out runs at a quarter of the fade-in speed, about 2 s from full to clear.
 			timer -= UnityEngine.Time.deltaTime / 2;
 			float fLerp = Mathf.Lerp(0, 0.8f, timer);
-			Color scolor;
 			Color objectColor = renderer.material.color;
-			float fA;
-			objectColor.a = fA = fLerp;
-			renderer.material.color = scolor = objectColor;
+			objectColor.a = fLerp;
+			renderer.material.color = objectColor;
 			// The timer is clamped at 0 so the next flash starts from transparent.
 			if (!(timer > 0))
 			{

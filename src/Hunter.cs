@@ -42,8 +42,7 @@ public class Hunter : MonoBehaviour {
 		if (GlobalScripts.UIController.GAMEPAUSED == false) {
 
 			HunterTexture.HideTexture ();
-			int dummy = -10;
-			transform.position = new Vector3 (dummy, transform.position.y, transform.position.z);
+			transform.position = new Vector3 (-10, transform.position.y, transform.position.z);
 			bWait = true;
 		}
 
@@ -62,10 +61,7 @@ public class Hunter : MonoBehaviour {
 			case 0: // Location 1, slow rock
 				GlobalScripts.RattleTrigger.PlayAnimation ("RattleButton_On");
 				GlobalScripts.Sound.MakeNoise (NoiseType.HunterAlert);
-				int dummy = -3;
-				transform.position = new Vector3 (dummy, transform.position.y, transform.position.z);
-				float dummy2 = 1.5f;
-				transform.position = new Vector3 (transform.position.x, dummy2, transform.position.z);
+				transform.position = new Vector3 (-3, 1.5f, transform.position.z);
 				transform.localScale = new Vector3 (0.125f, 0.125f, 0.125f);
 				HunterTexture.ShowTexture ();
 				// The int overload of Random.Range excludes the maximum, so this gives whole
@@ -73,20 +69,14 @@ public class Hunter : MonoBehaviour {
 				fMoveTime = Random.Range (6, 12);
 				break;
 			case 1: // Location 2, still slow rock
-				dummy = -3;
-				transform.position = new Vector3 (dummy, transform.position.y, transform.position.z);
-				dummy2 = 0.86f;
-				transform.position = new Vector3 (transform.position.x, dummy2, transform.position.z);
+				transform.position = new Vector3 (-3, 0.86f, transform.position.z);
 				transform.localScale = new Vector3 (0.25f, 0.25f, 0.25f);
 				HunterTexture.ShowTexture ();
 				fMoveTime = Random.Range (6, 12);
 				break;
 			case 2: // Location 3, fast rock
 				GlobalScripts.RattleTrigger.goAlertArrow.SetActive (true);
-				dummy = -3;
-				transform.position = new Vector3 (dummy, transform.position.y, transform.position.z);
-				dummy2 = 0.086f;
-				transform.position = new Vector3 (transform.position.x, dummy2, transform.position.z);
+				transform.position = new Vector3 (-3, 0.086f, transform.position.z);
 				transform.localScale = new Vector3 (0.5f, 0.5f, 0.5f);
 				HunterTexture.ShowTexture ();
 				// Int overload again: only 3 or 4 seconds, so the third stage is shorter than the
@@ -98,10 +88,7 @@ public class Hunter : MonoBehaviour {
 				// This wait applies after the next RunAway, since fWaitTime is only read while
 				// bWait is set.
 				fWaitTime = 10f;
-				dummy = -3;
-				transform.position = new Vector3 (dummy, transform.position.y, transform.position.z);
-				dummy2 = -0.73f;
-				transform.position = new Vector3 (transform.position.x, dummy2, transform.position.z);
+				transform.position = new Vector3 (-3, -0.73f, transform.position.z);
 				transform.localScale = new Vector3 (1, 1, 1);
 				break;
 			}

@@ -33,16 +33,13 @@ public class HyperModeUI : MonoBehaviour {
 	/// Clamps to the visible area, for example x 5 becomes 4; z -7 puts it in front of the scene.
 	/// </summary>
 	public Vector3 CheckForOffScreen(Vector3 v3) {
-		Vector3 v3temp = new Vector3 ();
-
 		if (v3.x >= 4.5f) v3.x = 4;
 		if (v3.x <= -4.5f) v3.x = -4;
 		if (v3.y >= 3.5f) v3.y = 3;
 		if (v3.y <= -1.5f) v3.y = -1;
 
 		v3.z = -7;
-		v3temp = v3;
-		return v3temp;
+		return v3;
 	}
 
 	/// <summary>

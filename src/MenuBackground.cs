@@ -10,8 +10,7 @@ public class MenuBackground : MonoBehaviour {
 
 	public void Start() {
 		renderer.enabled = true;
-		int dummy = 0;
-		renderer.material.color = new Color (renderer.material.color.r, renderer.material.color.g, renderer.material.color.b, dummy);
+		renderer.material.color = new Color (renderer.material.color.r, renderer.material.color.g, renderer.material.color.b, 0);
 	}
 
 	/// <summary>
@@ -19,12 +18,10 @@ public class MenuBackground : MonoBehaviour {
 	/// </summary>
 	public void FixedUpdate() {
 		if (bShow == true) {
-			int dummy = 1;
-			renderer.material.color = new Color (renderer.material.color.r, renderer.material.color.g, renderer.material.color.b, dummy);
+			renderer.material.color = new Color (renderer.material.color.r, renderer.material.color.g, renderer.material.color.b, 1);
 		}
 		if (bShow == false) {
-			int dummy = 0;
-			renderer.material.color = new Color (renderer.material.color.r, renderer.material.color.g, renderer.material.color.b, dummy);
+			renderer.material.color = new Color (renderer.material.color.r, renderer.material.color.g, renderer.material.color.b, 0);
 			goMenuCamera.SetActive(true);
 		}
 	}

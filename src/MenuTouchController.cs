@@ -17,8 +17,7 @@ public class MenuTouchController : MonoBehaviour {
 			Ray ray = Camera.main.ScreenPointToRay (Input.GetTouch (0).position);
 
 			transform.position = ray.GetPoint (10);
-			int dummy = 0;
-			transform.position = new Vector3 (transform.position.x, transform.position.y, dummy);
+			transform.position = new Vector3 (transform.position.x, transform.position.y, 0);
 		}
 
 		if (Input.touchCount == 0) {

@@ -30,8 +30,7 @@ public class MultiplierBar : MonoBehaviour
 					// RemoveMultiplier is only called while unpaused; the paused branch below
 					// drains the bar without ending the combo.
 					if (fMultiplierTimer <= 0) {
-						int dummy = 0;
-						transform.localScale = new Vector3 (dummy, transform.localScale.y, transform.localScale.z);
+						transform.localScale = new Vector3 (0, transform.localScale.y, transform.localScale.z);
 						fMultiplierTimer = 0;
 						StartCoroutine(GS.UIController.RemoveMultiplier());	
 					}
@@ -46,8 +45,7 @@ public class MultiplierBar : MonoBehaviour
 					transform.localScale = new Vector3 (percentageTimeLeft, transform.localScale.y, transform.localScale.z);
 				
 					if (fMultiplierTimer <= 0) {
-						int dummy = 0;
-						transform.localScale = new Vector3 (dummy, transform.localScale.y, transform.localScale.z);
+						transform.localScale = new Vector3 (0, transform.localScale.y, transform.localScale.z);
 						fMultiplierTimer = 0;
 					}
 				}

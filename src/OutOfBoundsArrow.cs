@@ -16,13 +16,11 @@ public class OutOfBoundsArrow : MonoBehaviour {
 	public void Update() {
 
 		if (bYPos == true) {
-			float dummy = trPlayer.position.y;
-			transform.position = new Vector3 (transform.position.x, dummy, transform.position.z);
+			transform.position = new Vector3 (transform.position.x, trPlayer.position.y, transform.position.z);
 		}
 
 		if (bYPos == false) {
-			float dummy = trPlayer.position.x;
-			transform.position = new Vector3 (dummy, transform.position.y, transform.position.z);
+			transform.position = new Vector3 (trPlayer.position.x, transform.position.y, transform.position.z);
 		}
 	}
 }

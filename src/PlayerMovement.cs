@@ -445,11 +445,9 @@ public class PlayerMovement : MonoBehaviour
 	/// Rattling pauses the game for 1.5 seconds. Passing false does nothing.
 	/// </summary>
 	public virtual IEnumerator Rattle(bool OnOff)    {
-		var p = true;
 		if (!GS.UIController.GAMEPAUSED && bTouchingGround && !bInRock)
 		{
-			var a = OnOff;
-			if (a == p)
+			if (OnOff == true)
 			{
 				GS.Sound.MakeNoise(NoiseType.SnakeRattle);
 				GS.Hunter.RunAway();
@@ -494,11 +492,9 @@ public class PlayerMovement : MonoBehaviour
 	/// </summary>
 	public virtual void HideInRock(bool OnOff)
 	{
-		var p = true;
 		if (!GS.UIController.GAMEPAUSED && bTouchingGround)
 		{
-			var a = OnOff;
-			if (a == p)
+			if (OnOff == true)
 			{
 				GS.Sound.MakeNoise(NoiseType.IntoRock);
 				rigidbody.isKinematic = true;
@@ -506,7 +502,7 @@ public class PlayerMovement : MonoBehaviour
 			}
 			else
 			{
-				if (!a)
+				if (!OnOff)
 				{
 					bMoveToRock = false;
 				}

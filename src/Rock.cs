@@ -17,15 +17,11 @@ public class Rock : MonoBehaviour
 
 	public void ShowEyes(bool OnOff)
 	{
-		bool bOn = true;
-
-		bool bSwitch = OnOff;
-
-		if (bSwitch == bOn)
+		if (OnOff == true)
 		{
 			goEyes.active = true;
 		}
-		else if (bSwitch == false)
+		else if (OnOff == false)
 		{
 			goEyes.active = false;
 		}
@@ -33,11 +29,7 @@ public class Rock : MonoBehaviour
 
 	public void Transparent(bool OnOff)
 	{
-		bool bOn = true;
-
-		bool bSwitch = OnOff;
-
-		if (bSwitch == bOn)
+		if (OnOff == true)
 		{
 			// Fading is skipped while the player is inside a rock, leaving the current alpha.
 			if (GlobalScripts.PlayerMovement.bInRock == false)
@@ -51,7 +43,7 @@ public class Rock : MonoBehaviour
 				renderer.material.color = cAlpha;
 			}
 		}
-		else if (bSwitch == false)
+		else if (OnOff == false)
 		{
 			// Turning transparency off also puts back the normal rock texture and full alpha 1.
 			renderer.material.mainTexture = txRock;

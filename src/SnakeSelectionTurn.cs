@@ -24,18 +24,17 @@ public class SnakeSelectionTurn : MonoBehaviour
 	/// </summary>
 	public virtual void Turn (bool bDir)
 	{
-		const bool p = true; // predicate to change statement with boolean value
-		bMove = p;
+		bMove = true;
 		fTimer = 0;
 		
 		switch(bDir){
-		case p:
-			bRight = p;
+		case true:
+			bRight = true;
 			index++;
 			if(index > 4) index = 0;
 			break;
-		case !p:
-			bLeft = p;
+		case false:
+			bLeft = true;
 			index--;
 			if(index < 0) index = 4;
 			break;

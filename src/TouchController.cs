@@ -49,9 +49,7 @@ public class TouchController : MonoBehaviour
 				// to 0 so this collider stays on the gameplay plane.
 				transform.position = ray.GetPoint(10);
 				Vector3 tempZ = transform.position;
-				
-				int amountZ = 0;
-				tempZ.z = amountZ;
+				tempZ.z = 0;
 				
 				transform.position = tempZ;
 				
@@ -84,9 +82,7 @@ public class TouchController : MonoBehaviour
 				Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 				transform.position = ray.GetPoint(10);
 				Vector3 tempZ = transform.position;
-				
-				int amountZ = 0;
-				tempZ.z = amountZ;
+				tempZ.z = 0;
 				
 				transform.position = tempZ;
 				
@@ -167,21 +163,10 @@ public class TouchController : MonoBehaviour
 		
 		// Parking the collider at x and y 1000 moves it off screen so it cannot touch anything
 		// while no input is held.
-		int amountY = 1000;
-
-		Vector3 tempY = transform.position;
-				
-		tempY.x = amountY;
-		
-		transform.position = tempY;
-		
-		int amount2Y = 1000;
-
-		Vector3 temp2Y = transform.position;
-				
-		temp2Y.y = amount2Y;
-		
-		transform.position = temp2Y;
+		Vector3 tempXY = transform.position;
+		tempXY.x = 1000;
+		tempXY.y = 1000;
+		transform.position = tempXY;
 		
 		if(bTouch == true)
 		{

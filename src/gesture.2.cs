@@ -123,7 +123,7 @@ public class gesture : MonoBehaviour
 		// The save prompt stays on screen until recordDone is set back to 0 by Save or Cancel.
 		if (gestureRecognizer.recordDone == 1)
 		{
-			Rect windowRect = GUI.Window(0, new Rect(350, 220, 300, 100), new GUI.WindowFunction(DoMyWindow), "Save the template?");
+			GUI.Window(0, new Rect(350, 220, 300, 100), new GUI.WindowFunction(DoMyWindow), "Save the template?");
 		}
 	}
 
