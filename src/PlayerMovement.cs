@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang;
 using UnityEngine;
 /// <summary>
 /// Player controller for eating, air combos, sickness, hiding in rock, rattling and the hyper and

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -30,7 +29,7 @@ public class gesture : MonoBehaviour
 	public UnityScript.Lang.Array pointArr;
 
 	[NonSerialized]
-	public static object mouseDown;
+	public static int mouseDown;
 
 	public Vector2 v2MousePosition_down;
 
@@ -79,8 +78,6 @@ public class gesture : MonoBehaviour
 		}
 		if (Input.GetMouseButtonDown(0) && !bTouchDown)
 		{
-			// mouseDown is a static boxed value. It is compared below through Boo equality, not
-			// with ==.
 			mouseDown = 1;
 			fGreatestDistance = 0;
 			v2MousePosition_down = Input.mousePosition;
@@ -88,7 +85,7 @@ public class gesture : MonoBehaviour
 			pointArr.Clear();
 		}
 		// Every frame while held, this adds one point and starts one more follow coroutine.
-		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(mouseDown, 1))
+		if (mouseDown == 1)
 		{
 			p = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
 			pointArr.Add(p);
@@ -139,7 +136,7 @@ public class gesture : MonoBehaviour
 			gestureTemplates.TemplateNames.Push(gestureRecognizer.stringToEdit);
 			gestureRecognizer.recordDone = 0;
 			gestureRecognizer.newTemplateArr = new UnityScript.Lang.Array();
-			print(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("TEMPLATE: ", gestureRecognizer.stringToEdit), "\n STATUS: SAVED"));
+			print("TEMPLATE: " + gestureRecognizer.stringToEdit + "\n STATUS: SAVED");
 		}
 		if (GUI.Button(new Rect(160, 50, 50, 20), "Cancel"))
 		{
