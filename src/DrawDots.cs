@@ -33,7 +33,7 @@ public class DrawDots : MonoBehaviour{
 	public TextMesh tmPaintLeft;
 	public Renderer rePaintLeft;
 	
-	new public void Awake(){
+	public void Awake(){
 		if(GS == null)
 			GS = (GlobalScripts)GameObject.Find("GlobalScripts").GetComponent("GlobalScripts");
 		
@@ -45,7 +45,7 @@ public class DrawDots : MonoBehaviour{
 	/// Input is read only while the player is in hyper mode. GS.mouseUp stops further dots, and a
 	/// second Finished on release, once a gesture has ended, until something else clears it.
 	/// </summary>
-	new public void Update(){
+	public void Update(){
 		if(GS.PlayerMovement.HS == HyperState.on){
 			if(Input.GetMouseButton(0)){
 				// When the dot budget is used up mid-drag, the gesture ends here, even if the

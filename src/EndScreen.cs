@@ -15,7 +15,7 @@ public class EndScreen : MonoBehaviour{
 	/// Shows the scores, then plays applause only for the exact end condition "You Are Full". Any
 	/// other string gets the failure screen.
 	/// </summary>
-	new public void Start(){
+	public void Start(){
 		goUIController = GameObject.Find("UIController");
 		UIController = (UIController)GameObject.Find("UIController").GetComponent("UIController");
 		if(UIController == null)

@@ -27,7 +27,7 @@ public class Enemy : MonoBehaviour{
 	/// Speed and points come from EnemyGlobals by type. A type not listed keeps its inspector
 	/// values.
 	/// </summary>
-	new public void Awake(){
+	public void Awake(){
 		GS = (GlobalScripts)GameObject.Find("GlobalScripts").GetComponent("GlobalScripts");
 		
 		if(ET == EnemyType.Rabbit){
@@ -56,7 +56,7 @@ public class Enemy : MonoBehaviour{
 		}
 	}
 	
-	new public void Start(){
+	public void Start(){
 		// From level 4, each coloured bird has a 2 in 50 (4%) chance to be sick. A sick bird
 		// nearly stops and is tinted.
 		if(GS.UIController.iLevel >= 4){
@@ -74,7 +74,7 @@ public class Enemy : MonoBehaviour{
 		}
 	}
 			
-	new public void OnTriggerEnter(Collider other) {
+	public void OnTriggerEnter(Collider other) {
 		// Enter and Stay both kill, so an attack that begins while already overlapping still
 		// counts. Die's bDead guard stops double scoring.
 		if(!GS.UIController.GAMEPAUSED){
@@ -87,7 +87,7 @@ public class Enemy : MonoBehaviour{
 		}
 	}
 	
-	new public void OnTriggerStay(Collider other) {
+	public void OnTriggerStay(Collider other) {
 		if(!GS.UIController.GAMEPAUSED){
 			if(other.tag == "Player"){
 				PlayerMovement PM = (PlayerMovement)other.GetComponent(typeof(PlayerMovement));

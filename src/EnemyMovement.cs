@@ -40,7 +40,7 @@ public class EnemyMovement : MonoBehaviour{
 	/// Reads type and speed from the Enemy on this object. A sick bird's reduced speed applies only
 	/// if Enemy.Start has already run.
 	/// </summary>
-	new public void Start() {
+	public void Start() {
 		GlobalScripts = ((Enemy)GetComponent(typeof(Enemy))).GS;
 		ET = ((Enemy)GetComponent(typeof(Enemy))).ET;
 		fSpeed = ((Enemy)GetComponent(typeof(Enemy))).fSpeed;
@@ -89,7 +89,7 @@ public class EnemyMovement : MonoBehaviour{
 		}
 	}
 	
-	new public void Update() {
+	public void Update() {
 		if(!GlobalScripts.UIController.GAMEPAUSED){
 			if(ET != EnemyType.Rabbit){
 				// An index of 0 means no animation has been chosen yet, so a bird picks one on its
@@ -118,7 +118,7 @@ public class EnemyMovement : MonoBehaviour{
 		}
 	}
 	
-	new public void FixedUpdate() {
+	public void FixedUpdate() {
 		if(!GlobalScripts.UIController.GAMEPAUSED){
 			fInitialSpeed = animation[sAnimations[iAnimIndex]].speed;
 			

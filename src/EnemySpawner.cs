@@ -36,10 +36,6 @@ public class EnemySpawner : MonoBehaviour
 
 	public float[] fLevelSpawnTime;
 
-	public EnemySpawner()
-	{
-	}
-
 	public virtual void Start()
 	{
 		if (bGroundSpawner)

@@ -6,10 +6,6 @@ public class EvadePredator : MonoBehaviour
 {
 	public Texture[] txTexture;
 
-	public EvadePredator()
-	{
-	}
-
 	/// <summary>
 	/// Names other than "Hunter" and "Hawk" still play the animation but keep the current texture.
 	/// </summary>

@@ -10,10 +10,6 @@ public class FallTexture : MonoBehaviour
 
 	public float fRotateAmount;
 
-	public FallTexture()
-	{
-	}
-
 	/// <summary>
 	/// This needs a "GameSettings" object in the scene. Skin types not listed here keep the
 	/// material's own texture.

@@ -34,10 +34,6 @@ public class Formation : MonoBehaviour
 
 	public float fStartOffset;
 
-	public Formation()
-	{
-	}
-
 	/// <summary>
 	/// iSpawnPos must not be greater than the length of trSpawnPos, or of trLerpPos when lerping.
 	/// fLevelSpeed is indexed by level without a clamp.

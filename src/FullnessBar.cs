@@ -14,10 +14,6 @@ public class FullnessBar : MonoBehaviour
 
 	public Transform trFullnessPosition;
 
-	public FullnessBar()
-	{
-	}
-
 	public virtual void Eat(int fillAmount)
 	{
 		fEatAmount += fillAmount;

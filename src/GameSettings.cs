@@ -16,10 +16,6 @@ public class GameSettings : MonoBehaviour
 
 	public bool bInGame;
 
-	public GameSettings()
-	{
-	}
-
 	public virtual void Awake()
 	{
 		// This object persists across scenes. A copy that has already lived destroys itself when

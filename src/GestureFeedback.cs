@@ -19,10 +19,6 @@ public class GestureFeedback : MonoBehaviour
 
 	public float timer;
 
-	public GestureFeedback()
-	{
-	}
-
 	/// <summary>
 	/// This must be run with StartCoroutine. Both buttons are hidden 1.5 s later, whichever one was
 	/// shown.

@@ -39,10 +39,6 @@ public class gesture : MonoBehaviour
 
 	public bool bTouchDown;
 
-	public gesture()
-	{
-	}
-
 	public virtual void Start()
 	{
 		pointArr = new UnityScript.Lang.Array();
