@@ -101,12 +101,12 @@ public class EnemySpawner : MonoBehaviour
 				}
 				case 3:
 				{
-					int Percent2 = UnityEngine.Random.Range(0, 100);
-					if (Percent2 <= 75)
+					int iPercent = UnityEngine.Random.Range(0, 100);
+					if (iPercent <= 75)
 					{
 						spawnIndex = 0;
 					}
-					if (Percent2 > 75)
+					if (iPercent > 75)
 					{
 						spawnIndex = 1;
 					}
@@ -114,12 +114,12 @@ public class EnemySpawner : MonoBehaviour
 				}
 				case 4:
 				{
-					int Percent3 = UnityEngine.Random.Range(0, 100);
-					if (Percent3 <= 65)
+					int iPercent = UnityEngine.Random.Range(0, 100);
+					if (iPercent <= 65)
 					{
 						spawnIndex = 0;
 					}
-					if (Percent3 > 65)
+					if (iPercent > 65)
 					{
 						spawnIndex = 1;
 					}
@@ -127,16 +127,16 @@ public class EnemySpawner : MonoBehaviour
 				}
 				case 5:
 				{
-					int Percent4 = UnityEngine.Random.Range(0, 100);
-					if (Percent4 <= 50)
+					int iPercent = UnityEngine.Random.Range(0, 100);
+					if (iPercent <= 50)
 					{
 						spawnIndex = 0;
 					}
-					if (Percent4 > 50 && Percent4 <= 85)
+					if (iPercent > 50 && iPercent <= 85)
 					{
 						spawnIndex = 1;
 					}
-					if (Percent4 > 85)
+					if (iPercent > 85)
 					{
 						spawnIndex = 2;
 					}
@@ -144,20 +144,20 @@ public class EnemySpawner : MonoBehaviour
 				}
 				case 6:
 				{
-					int Percent5 = UnityEngine.Random.Range(0, 100);
-					if (Percent5 <= 30)
+					int iPercent = UnityEngine.Random.Range(0, 100);
+					if (iPercent <= 30)
 					{
 						spawnIndex = 0;
 					}
-					if (Percent5 > 30 && Percent5 < 55)
+					if (iPercent > 30 && iPercent < 55)
 					{
 						spawnIndex = 1;
 					}
-					if (Percent5 >= 55 && Percent5 <= 85)
+					if (iPercent >= 55 && iPercent <= 85)
 					{
 						spawnIndex = 2;
 					}
-					if (Percent5 > 85)
+					if (iPercent > 85)
 					{
 						spawnIndex = 3;
 					}
@@ -165,20 +165,20 @@ public class EnemySpawner : MonoBehaviour
 				}
 				case 7:
 				{
-					int Percent6 = UnityEngine.Random.Range(0, 100);
-					if (Percent6 <= 15)
+					int iPercent = UnityEngine.Random.Range(0, 100);
+					if (iPercent <= 15)
 					{
 						spawnIndex = 0;
 					}
-					if (Percent6 > 15 && Percent6 < 45)
+					if (iPercent > 15 && iPercent < 45)
 					{
 						spawnIndex = 1;
 					}
-					if (Percent6 >= 45 && Percent6 <= 85)
+					if (iPercent >= 45 && iPercent <= 85)
 					{
 						spawnIndex = 2;
 					}
-					if (Percent6 > 85)
+					if (iPercent > 85)
 					{
 						spawnIndex = 3;
 					}
@@ -186,20 +186,20 @@ public class EnemySpawner : MonoBehaviour
 				}
 				case 8:
 				{
-					int Percent7 = UnityEngine.Random.Range(0, 100);
-					if (Percent7 <= 5)
+					int iPercent = UnityEngine.Random.Range(0, 100);
+					if (iPercent <= 5)
 					{
 						spawnIndex = 0;
 					}
-					if (Percent7 > 5 && Percent7 < 35)
+					if (iPercent > 5 && iPercent < 35)
 					{
 						spawnIndex = 1;
 					}
-					if (Percent7 >= 35 && Percent7 <= 70)
+					if (iPercent >= 35 && iPercent <= 70)
 					{
 						spawnIndex = 2;
 					}
-					if (Percent7 > 70)
+					if (iPercent > 70)
 					{
 						spawnIndex = 3;
 					}
