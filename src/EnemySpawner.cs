@@ -236,7 +236,7 @@ public class EnemySpawner : MonoBehaviour
 			if (!bSpawn)
 			{
 				fSpawnTimer += UnityEngine.Time.deltaTime;
-				if (!(fSpawnTimer < fSpawnTime))
+				if (fSpawnTimer >= fSpawnTime)
 				{
 					fSpawnTimer = 0;
 					bSpawn = true;

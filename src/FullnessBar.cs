@@ -18,7 +18,7 @@ public class FullnessBar : MonoBehaviour
 	{
 		fEatAmount += fillAmount;
 		// Game over fires once the total reaches fFullAmount. The bar is still rescaled afterward.
-		if (!(fEatAmount < fFullAmount))
+		if (fEatAmount >= fFullAmount)
 		{
 			this.GlobalScripts.UIController.GameOver("You Are Full");
 			this.GlobalScripts.Achievements.GotAchievement("LittleShopOfSnacksss");

@@ -58,7 +58,7 @@ public class GestureFeedback : MonoBehaviour
 			Color objectColor = renderer.material.color;
 			objectColor.a = fLerp;
 			renderer.material.color = objectColor;
-			if (!(timer < 1))
+			if (timer >= 1)
 			{
 				bFlash = false;
 			}
@@ -72,7 +72,7 @@ public class GestureFeedback : MonoBehaviour
 			objectColor.a = fLerp;
 			renderer.material.color = objectColor;
 			// The timer is clamped at 0 so the next flash starts from transparent.
-			if (!(timer > 0))
+			if (timer <= 0)
 			{
 				timer = 0;
 			}

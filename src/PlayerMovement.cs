@@ -282,12 +282,12 @@ public class PlayerMovement : MonoBehaviour
 		{
 			// The x position is compared with the last recorded x. bRight keeps its value when x
 			// has not changed.
-			if (!(transform.position.x <= fDirectionPosition))
+			if (transform.position.x > fDirectionPosition)
 			{
 				fDirectionPosition = transform.position.x;
 				bRight = true;
 			}
-			if (!(transform.position.x >= fDirectionPosition))
+			if (transform.position.x < fDirectionPosition)
 			{
 				fDirectionPosition = transform.position.x;
 				bRight = false;

@@ -97,7 +97,7 @@ public class gesture : MonoBehaviour
 			// fGreatestDistance is reset to 0 on press, so after one comparison it holds the
 			// press-to-release straight distance.
 			float fDistance = Vector2.Distance(v2MousePosition_down, Input.mousePosition);
-			if (!(fDistance <= fGreatestDistance))
+			if (fDistance > fGreatestDistance)
 			{
 				fGreatestDistance = fDistance;
 			}
