@@ -102,7 +102,6 @@ public class gesture : MonoBehaviour
 				fGreatestDistance = fDistance;
 			}
 			print("start recognizing");
-			mouseDown = 0;
 			bRecognizingGesture = true;
 			// The points are cleared right after they are handed to startRecognizer, so the
 			// recognizer gets this stroke only.

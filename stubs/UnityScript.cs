@@ -1,6 +1,5 @@
 // Stand-in for the UnityScript runtime (UnityScript.Lang), which no package registry serves:
 // UnityScript's Array.
-using System;
 using System.Collections;
 
 namespace UnityScript.Lang
